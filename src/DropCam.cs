@@ -37,7 +37,7 @@ public class DropCam : MonoBehaviour, IDropHandler, IEventSystemHandler
         {
             // The drag's floating copy is removed here. The animator gets the drag's start
             // position and the drop's screen position.
-            DragCam d = data.pointerDrag.GetComponent<DragCam>();
+            DragWindow d = data.pointerDrag.GetComponent<DragWindow>();
             if (d != null)
             {
 
