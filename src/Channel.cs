@@ -1,9 +1,6 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>PLACEHOLDER: element type of Projecteur.listeChannel (a DMX channel).</summary>
+/// <summary>Canal DMX d'un projecteur.</summary>
+[System.Serializable]
 public class Channel
 {
-    /// <summary>Channel type.</summary>
-    public lpChannelType type;
+	public lpChannelType type;
 }

@@ -1,9 +1,13 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Dimmer fixture (single channel, coloured by a gel).</summary>
+/// <summary>Projecteur gradué (un seul canal), coloré par une gélatine.</summary>
 public class Dimmer : MonoBehaviour
 {
-    /// <summary>Sets the gel colour of the dimmer.</summary>
-    public void ModifierColor(Color c) => throw null;
+	// Couleur de la gélatine : teinte le faisceau (enfants "cone", voir Projecteur) en gardant sa transparence
+	public void ModifierColor(Color c)
+	{
+		foreach (Renderer r in GetComponentsInChildren<Renderer>(true))
+			if (r.name == "cone")
+				r.material.color = new Color(c.r, c.g, c.b, r.material.color.a);
+	}
 }

@@ -1,42 +1,127 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Rendering;
 using UIWidgets;
 
-/// <summary>Selection/gizmo component put on every selectable scene object and fixture.</summary>
+/// <summary>
+/// Sélection d'un objet ou projecteur de la scène : surbrillance de ses matériaux et inscription dans
+/// GlobalManager.mGizmo.listeObjetSelected. Les faisceaux (enfants "cone") ne font pas partie du corps.
+/// </summary>
 public class GizmoSelect : MonoBehaviour
 {
-    /// <summary>Default colours of the object's materials, restored on deselection; [0] is overwritten when the user recolours the object.</summary>
-    public List<Color> couleurParDefaut;
-    /// <summary>Default materials saved for highlight/restore; only Clear() is used (element type assumed Material).</summary>
-    public List<Material> matParDefaut;
-    /// <summary>Re-captures the default materials/colours (after MultibeamLyre rebuilt the meshes).</summary>
-    public void initmaterial() => throw null;
-    /// <summary>This object's node in the UI tree view (type assumed: what AjouterElement returns).</summary>
-    public TreeNode<TreeViewItem> targetUI;
-    /// <summary>Selects the object (variant 2: from a tree-view click on a light).</summary>
-    public void Select2() => throw null;
-    /// <summary>Adds the object to the selection (variant 3: multi-selection / group members).</summary>
-    public void Select3() => throw null;
-    /// <summary>Selects the object (group selection).</summary>
-    public void Select() => throw null;
-    /// <summary>Deselects the object (removes highlight/gizmo).</summary>
-    public void Unselect() => throw null;
-    /// <summary>Object is currently selected.</summary>
-    public bool isSelected;
-    /// <summary>Object casts shadows (read for the "same value across selection" test).</summary>
-    public bool CastShadow;
-    /// <summary>Object can be picked in the 3D view; triggerForRotationX turns it off while hovering the rotation handle.</summary>
-    public bool Selectionnable;
-    /// <summary>Set to !mSelect3D before selecting from the tree: true when the selection comes from the UI rather than the 3D view.</summary>
-    public bool forcing;
-    /// <summary>Changes shadow casting of all renderers.</summary>
-    public void ChangerCastShadow(bool b) => throw null;
-    /// <summary>Changes selectability (lights).</summary>
-    public void changeSelection(bool b) => throw null;
-    /// <summary>Renderers of the object (foreach; .sharedMaterials read). Array of Renderer assumed.</summary>
-    public Renderer[] arrayRenderer;
-    /// <summary>Current dimensions of the object (z = truss length used for automatic dimension lines).</summary>
-    public Vector3 dimActuel;
-    /// <summary>Beam visible flag for fixtures.</summary>
-    public bool BeamVisible;
+	public List<Color> couleurParDefaut = new List<Color>();	// une par matériau de matParDefaut ; [0] = couleur de l'objet
+	public List<Material> matParDefaut = new List<Material>();
+	public TreeNode<TreeViewItem> targetUI;	// ligne de l'objet dans l'arbre de la fenêtre scène
+	public bool isSelected;
+	public bool CastShadow = true;
+	public bool Selectionnable = true;	// peut être pris par un clic dans la vue 3D
+	public bool forcing;				// sélection venue de l'arbre (WindowManager)
+	public Renderer[] arrayRenderer;
+	public Vector3 dimActuel;			// dimensions de l'objet (z = longueur d'une truss)
+	public bool BeamVisible = true;
+
+	private static readonly Color couleurSelection = new Color(1f, 0.5f, 0f);	// orange
+
+	void Awake()
+	{
+		initmaterial();
+		BoxCollider box = GetComponent<BoxCollider>();
+		if (dimActuel == Vector3.zero && box)
+			dimActuel = Vector3.Scale(box.size, transform.lossyScale);
+	}
+
+	// Relève les renderers du corps et leurs matériaux / couleurs par défaut (listes vidées par l'appelant)
+	public void initmaterial()
+	{
+		arrayRenderer = System.Array.FindAll(GetComponentsInChildren<Renderer>(true), r => r.name != "cone");
+		foreach (Renderer r in arrayRenderer)
+			foreach (Material m in r.materials)
+			{
+				matParDefaut.Add(m);
+				couleurParDefaut.Add(m.color);
+			}
+	}
+
+	// Clic dans la vue 3D : la sélection passe par l'arbre de la fenêtre scène (qui rappelle Select/Select2/Select3), sinon directe
+	void OnMouseDown()
+	{
+		if (!Selectionnable || ModeManager.isWindow)
+			return;
+		if (!GlobalManager.mGizmo.multiSelect)
+			GlobalManager.mGizmo.DeSelectionner(true);
+		WindowManager fenetre = FindObjectOfType<WindowManager>();
+		if (fenetre && targetUI != null)
+			fenetre.Selectionner(targetUI, Groupe(), !gameObject.CompareTag("LIGHT"));
+		if (!isSelected)
+			Select();
+	}
+
+	// Sélection d'un projecteur depuis l'arbre : remplace la sélection (sauf multi sélection)
+	public void Select2()
+	{
+		Selectionner(!GlobalManager.mGizmo.multiSelect);
+	}
+
+	// Ajout à la sélection
+	public void Select3()
+	{
+		Selectionner(false);
+	}
+
+	// Sélection de l'objet et des autres membres de son groupe : remplace la sélection (sauf multi sélection)
+	public void Select()
+	{
+		Selectionner(!GlobalManager.mGizmo.multiSelect);
+		GroupeManager grp = Groupe();
+		if (grp)
+			foreach (GizmoSelect sel in grp.listeFils)
+				sel.Selectionner(false);
+	}
+
+	public void Unselect()
+	{
+		if (!isSelected)
+			return;
+		isSelected = false;
+		for (int i = 0; i < matParDefaut.Count; i++)
+			matParDefaut[i].color = couleurParDefaut[i];
+		GlobalManager.mGizmo.listeObjetSelected.Remove(gameObject);
+	}
+
+	public void ChangerCastShadow(bool b)
+	{
+		CastShadow = b;
+		foreach (Renderer r in arrayRenderer)
+			r.shadowCastingMode = b ? ShadowCastingMode.On : ShadowCastingMode.Off;
+	}
+
+	public void changeSelection(bool b)
+	{
+		Selectionnable = b;
+	}
+
+	void OnDestroy()
+	{
+		Unselect();
+	}
+
+	private void Selectionner(bool remplacer)
+	{
+		if (remplacer)
+			GlobalManager.mGizmo.DeSelectionner(false);
+		if (!isSelected)
+			GlobalManager.mGizmo.listeObjetSelected.Add(gameObject);
+		isSelected = true;
+		for (int i = 0; i < matParDefaut.Count; i++)
+			matParDefaut[i].color = Color.Lerp(couleurParDefaut[i], couleurSelection, 0.7f);
+	}
+
+	// Groupe dont l'objet est membre (null sinon)
+	private GroupeManager Groupe()
+	{
+		foreach (GroupeManager grp in FindObjectsOfType<GroupeManager>())
+			if (grp.listeFils.Contains(this))
+				return grp;
+		return null;
+	}
 }

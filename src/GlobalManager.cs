@@ -1,9 +1,5 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>Global singletons.</summary>
+/// <summary>Références globales.</summary>
 public static class GlobalManager
 {
-    /// <summary>The gizmo/selection controller; the scene's ObjectManager.</summary>
-    public static ObjectManager mGizmo;
+	public static ObjectManager mGizmo;	// gestionnaire de sélection de la scène (ObjectManager.Awake)
 }

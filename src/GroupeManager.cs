@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>A group of scene objects.</summary>
+/// <summary>Groupe d'objets de la scène.</summary>
 public class GroupeManager : MonoBehaviour
 {
-    /// <summary>Children of the group ("fils" = children), as GizmoSelect.</summary>
-    public List<GizmoSelect> listeFils;
+	public List<GizmoSelect> listeFils = new List<GizmoSelect>();
 }

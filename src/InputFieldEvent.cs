@@ -1,10 +1,20 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Focus helper for an input field (static reference kept by DeselectionnerAll).</summary>
+/// <summary>Suit le focus de l'InputField : la molette (et le zoom clavier) reste bloquée tant qu'il l'a (DeselectionnerAll le rend au clic dans la scène).</summary>
 public class InputFieldEvent : MonoBehaviour
 {
-    /// <summary>The field has focus (and the scroll wheel is locked for it).</summary>
-    public bool focus;
+	public bool focus;
+	private bool focusPrec;
+
+	void Update()
+	{
+		bool f = GetComponent<InputField>().isFocused;
+		if (f == focusPrec)
+			return;
+		focusPrec = focus = f;
+		MouseOrbit.lockWheel = f;
+		if (f)
+			DeselectionnerAll.forFocus = this;
+	}
 }

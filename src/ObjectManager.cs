@@ -1,13 +1,32 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Owns the selection of scene objects (3D picking).</summary>
+/// <summary>Sélection des objets de la scène (vue 3D) ; publié dans GlobalManager.mGizmo.</summary>
 public class ObjectManager : MonoBehaviour
 {
-    /// <summary>Clears the current 3D selection; the bool is passed true from a click on empty space (DeselectionnerAll) and false when the tree view reduces a multi-selection, so it probably says whether to propagate the deselection to the UI trees too.</summary>
-    public void DeSelectionner(bool b) => throw null;
-    /// <summary>Currently selected scene objects; only Count and element.GetComponent&lt;TrussAuto&gt;() are used, so the element is a GameObject or a Component (GameObject assumed).</summary>
-    public List<GameObject> listeObjetSelected;
-    /// <summary>Multi-selection mode; forced on while a whole group of lights is selected.</summary>
-    public bool multiSelect;
+	public List<GameObject> listeObjetSelected = new List<GameObject>();	// tenue à jour par GizmoSelect
+	public bool multiSelect;	// Ctrl maintenu : une sélection s'ajoute au lieu de remplacer
+
+	void Awake()
+	{
+		GlobalManager.mGizmo = this;
+	}
+
+	void Update()
+	{
+		multiSelect = Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl);
+	}
+
+	// Désélectionne tous les objets ; avec b (clic dans le vide), vide aussi les lignes sélectionnées des arbres de la fenêtre scène
+	public void DeSelectionner(bool b)
+	{
+		foreach (GameObject g in listeObjetSelected.ToArray())
+			g.GetComponent<GizmoSelect>().Unselect();
+		if (b)
+		{
+			WindowManager fenetre = FindObjectOfType<WindowManager>();
+			if (fenetre)
+				fenetre.DeSelectionner();
+		}
+	}
 }

@@ -1,23 +1,23 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>3D profile of a fixture (plain data class; also stored in Transfo saves).</summary>
+/// <summary>Profil 3D d'un projecteur (données ; aussi gardé dans les sauvegardes Transfo).</summary>
+[System.Serializable]
 public class Profile3D
 {
-    /// <summary>Lamp power (intensity), int.</summary>
-    public int puissanceLampe;
-    /// <summary>Beam opening angle, int.</summary>
-    public int BeamOpening;
-    /// <summary>Pan amplitude in degrees.</summary>
-    public int GetAmpliPan() => throw null;
-    /// <summary>Pan travel time (ms: callers divide by 1000).</summary>
-    public int TimePan;
-    /// <summary>Tilt amplitude in degrees.</summary>
-    public int GetAmpliTilt() => throw null;
-    /// <summary>Tilt travel time (ms).</summary>
-    public int TimeTilt;
-    /// <summary>Type of 3D object of the fixture (shown in the light tree).</summary>
-    public string typeObjet3D;
-    /// <summary>Profile name shown in the light tree.</summary>
-    public string nomProfile;
+	public int puissanceLampe;
+	public int BeamOpening;		// ouverture du faisceau en degrés
+	public int AmpliPan;		// amplitude en degrés
+	public int TimePan;			// temps de course en ms
+	public int AmpliTilt;
+	public int TimeTilt;
+	public string typeObjet3D;	// type d'objet 3D (arbre des lights)
+	public string nomProfile;
+
+	public int GetAmpliPan()
+	{
+		return AmpliPan;
+	}
+
+	public int GetAmpliTilt()
+	{
+		return AmpliTilt;
+	}
 }

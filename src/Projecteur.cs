@@ -1,27 +1,45 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>A lighting fixture ("projecteur") component on a scene object tagged "LIGHT".</summary>
+/// <summary>
+/// Projecteur de la scène (objet tagué "LIGHT"). Structure : les enfants nommés "cone" sont le faisceau
+/// visible (ActiverCone), l'enfant nommé "source" est l'origine du faisceau (DeplacerSource).
+/// </summary>
 public class Projecteur : MonoBehaviour
 {
-    /// <summary>Fixture profile description (library entry); may be null. a Profile3D.</summary>
-    public Profile3D profile;
-    /// <summary>3D behaviour profile: lamp power, beam, pan/tilt amplitudes and times.</summary>
-    public Profile3D prof3D;
-    /// <summary>Output (lens) diameter of the beam; set by MultibeamLyre from the lamp grid size.</summary>
-    public float diametreSortie;
-    /// <summary>Moves the light source/beam origin to match diametreSortie ("déplacer la source").</summary>
-    public void DeplacerSource() => throw null;
-    /// <summary>The fixture's GizmoSelect (selection/highlight component).</summary>
-    public GizmoSelect selectG;
-    /// <summary>The fixture casts shadows.</summary>
-    public bool ShadowOn;
-    /// <summary>First DMX address of the fixture.</summary>
-    public int adresseDmxDepart;
-    /// <summary>Turns shadow generation on/off ("modifier générer ombre").</summary>
-    public void modifierGenererShadow(bool b) => throw null;
-    /// <summary>Shows/hides the visible beam cone.</summary>
-    public void ActiverCone(bool b) => throw null;
-    /// <summary>DMX channels of the fixture; a single LP_CH_DIMMER channel means a plain dimmer (gel colour applies). Element type not named (placeholder Channel).</summary>
-    public List<Channel> listeChannel;
+	public Profile3D profile;				// profil de la librairie (peut être null)
+	public Profile3D prof3D = new Profile3D();	// comportement 3D : puissance, ouverture, pan/tilt
+	public float diametreSortie;			// diamètre de la face de sortie (MultibeamLyre)
+	public GizmoSelect selectG;
+	public bool ShadowOn;
+	public int adresseDmxDepart;
+	public List<Channel> listeChannel = new List<Channel>();
+
+	void Awake()
+	{
+		if (selectG == null)
+			selectG = GetComponent<GizmoSelect>();
+	}
+
+	// Recule la source sur l'axe z pour que le faisceau d'ouverture BeamOpening sorte par un disque de diametreSortie (face en z = 0)
+	public void DeplacerSource()
+	{
+		float recul = diametreSortie / 2f / Mathf.Tan(Mathf.Max(prof3D.BeamOpening, 1) * Mathf.Deg2Rad / 2f);
+		foreach (Transform t in GetComponentsInChildren<Transform>(true))
+			if (t.name == "source")
+				t.localPosition = new Vector3(0f, 0f, -recul);
+	}
+
+	public void modifierGenererShadow(bool b)
+	{
+		ShadowOn = b;
+	}
+
+	// Affiche / cache le faisceau visible
+	public void ActiverCone(bool b)
+	{
+		foreach (Transform t in GetComponentsInChildren<Transform>(true))
+			if (t.name == "cone")
+				t.gameObject.SetActive(b);
+	}
 }

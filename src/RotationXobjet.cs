@@ -1,13 +1,29 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Rotation-around-X handle of an object (see triggerForRotationX).</summary>
+/// <summary>Poignée de rotation autour de X d'un objet (déclenchée par triggerForRotationX).</summary>
 public class RotationXobjet : MonoBehaviour
 {
-    /// <summary>Object whose Selectionnable flag is toggled while the handle is hovered (type assumed GizmoSelect: it has Selectionnable).</summary>
-    public GizmoSelect selectionPanel;
-    /// <summary>Rotation in progress; prevents re-enabling selection on mouse exit.</summary>
-    public bool actif;
-    /// <summary>Starts the rotation (mouse down on the handle).</summary>
-    public void selection() => throw null;
+	public GizmoSelect selectionPanel;	// objet tourné
+	public bool actif;					// rotation en cours
+
+	// Début de la rotation : l'objet n'est plus sélectionnable tant qu'elle dure
+	public void selection()
+	{
+		actif = true;
+		selectionPanel.Selectionnable = false;
+	}
+
+	// La souris verticale tourne l'objet ; le relâchement du bouton termine la rotation
+	void Update()
+	{
+		if (!actif)
+			return;
+		if (Input.GetMouseButton(0))
+			selectionPanel.transform.Rotate(Input.GetAxis("Mouse Y") * 5f, 0f, 0f);
+		else
+		{
+			actif = false;
+			selectionPanel.Selectionnable = true;
+		}
+	}
 }

@@ -1,5 +1,4 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Automatic truss object; only its presence (GetComponent) and its gameObject are used.</summary>
+/// <summary>Marque les truss automatiques (cotation automatique de leur longueur, GizmoSelect.dimActuel.z).</summary>
 public class TrussAuto : MonoBehaviour { }

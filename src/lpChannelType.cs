@@ -1,9 +1,5 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>DMX channel types (enum; name follows a C "LP_" naming, probably mirrored from the DMX library).</summary>
+/// <summary>Types de canaux DMX.</summary>
 public enum lpChannelType
 {
-    /// <summary>Dimmer (intensity) channel.</summary>
-    LP_CH_DIMMER
+	LP_CH_DIMMER
 }
