@@ -1,9 +1,14 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Orthographic camera handling.</summary>
+/// <summary>Caméra orthographique.</summary>
 public class CameraManager : MonoBehaviour
 {
-    /// <summary>Current orthographic zoom (kept equal to Camera.main.orthographicSize; wheel adds to it).</summary>
-    public float zoomOrtho;
+    // Zoom orthographique courant, égal à Camera.main.orthographicSize (la molette y ajoute)
+    public float zoomOrtho = 5f;
+
+    void Start()
+    {
+        if (Camera.main != null)
+            zoomOrtho = Camera.main.orthographicSize;
+    }
 }

@@ -1,17 +1,28 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Application configuration, scene-modified flag and quit handling.</summary>
+/// <summary>Configuration globale, scène modifiée et fermeture demandée par le logiciel.</summary>
 public class ConfigManager : MonoBehaviour
 {
-    /// <summary>Global key/value settings read from config (keys "captureX", "captureY" read with TryGetValue(string, out string)).</summary>
-    public static Dictionary<string, string> infoGlobal;
-    /// <summary>Marks the current scene as modified (unsaved changes) after a texture is dropped on a material.</summary>
-    public static void modifierScene() => throw null;
-    /// <summary>The app SceneManager (type assumed from the name); only isSuperieur is called on it.</summary>
+    // Réglages clé/valeur (ex. "captureX", "captureY")
+    public static Dictionary<string, string> infoGlobal = new Dictionary<string, string>();
+    public static bool sceneModifiee;
     public SceneManager sceneManager;
-    /// <summary>Shows/hides the rendering-quality slider (true for the full/"ultimate" licence level, false when limited).</summary>
-    public void afficherSliderQualite(bool afficher) => throw null;
-    /// <summary>Quits the application because the controlling DMX software asked it to (CLOSE message received).</summary>
-    public void quitterViaSoft() => throw null;
+    public GameObject sliderQualite;
+
+    public static void modifierScene()
+    {
+        sceneModifiee = true;
+    }
+
+    public void afficherSliderQualite(bool afficher)
+    {
+        sliderQualite.SetActive(afficher);
+    }
+
+    // CLOSE reçu du logiciel de contrôle
+    public void quitterViaSoft()
+    {
+        Application.Quit();
+    }
 }

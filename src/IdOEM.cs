@@ -1,9 +1,6 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>OEM identifiers (enum; cast from/to int, used as index into SocketClient.imagesOem).</summary>
+/// <summary>OEM reçu du logiciel de contrôle (entier ; indice de SocketClient.imagesOem et de OEMManager.logosOem).</summary>
 public enum IdOEM
 {
-    /// <summary>OEM "Vallatra" (special-cased skin).</summary>
-    OEM_VALLATRA
+    OEM_DEFAUT = 0,
+    OEM_VALLATRA = 1
 }

@@ -1,5 +1,2 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>Language of the UI, as LangueManager.getType returns it from the control program's code.</summary>
-public enum Langue { FR, EN }
+/// <summary>Langue de l'interface ; la valeur est le code envoyé par le logiciel de contrôle (0 français, 1 anglais).</summary>
+public enum Langue { FR = 0, EN = 1 }

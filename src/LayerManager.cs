@@ -1,9 +1,13 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Layers window (show/hide/wireframe per layer, cf. StructLayer).</summary>
+/// <summary>Fenêtre des calques (lignes StructLayer).</summary>
 public class LayerManager : MonoBehaviour
 {
-    /// <summary>Opens the layers window (from the right-click context menu).</summary>
-    public void afficherFenetreLayer() => throw null;
+    public GameObject fenetreLayer;
+
+    // Ouverte depuis le menu contextuel
+    public void afficherFenetreLayer()
+    {
+        fenetreLayer.SetActive(true);
+    }
 }

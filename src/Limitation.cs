@@ -1,8 +1,4 @@
-using System.Collections.Generic;
-using UnityEngine;
-
-/// <summary>Licence limitation info; instantiated with `new Limitation()` into static SocketClient.Limit (plain class). No member is used.</summary>
+/// <summary>Limitation de licence (SocketClient.Limit) ; aucun membre n'est utilisé.</summary>
 public class Limitation
 {
-    public Limitation() => throw null;
 }

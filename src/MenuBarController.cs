@@ -1,13 +1,20 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
-/// <summary>Top menu bar.</summary>
+/// <summary>Barre de menu du haut.</summary>
 public class MenuBarController : MonoBehaviour
 {
-    /// <summary>Disables the "plan feu" (lighting plan / 2D annotation) menu entries when the licence is limited.</summary>
-    public void desactiverPlanFeu() => throw null;
-    /// <summary>"Barre verrouillée": menu bar pinned; when true the screenshot code leaves the bar alone.</summary>
+    // Barre verrouillée : la capture d'écran ne la cache pas
     public bool VerrousBarre;
-    /// <summary>The menu bar panel hidden during a screenshot.</summary>
     public GameObject panelMenuBar;
+    // Boutons des outils du plan feu
+    public List<Selectable> boutonsPlanFeu = new List<Selectable>();
+
+    // Version limitée : plus d'accès au plan feu
+    public void desactiverPlanFeu()
+    {
+        foreach (Selectable b in boutonsPlanFeu)
+            b.interactable = false;
+    }
 }

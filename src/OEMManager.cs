@@ -1,9 +1,17 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>OEM branding (skins/logos).</summary>
+/// <summary>Habillage selon l'OEM : seul le logo de l'OEM courant est affiché.</summary>
 public class OEMManager : MonoBehaviour
 {
-    /// <summary>Applies the UI skin/branding of the given OEM.</summary>
-    public void changeSkin(IdOEM oem) => throw null;
+    public IdOEM oemCourant;
+    // Logos dans l'ordre de IdOEM
+    public List<GameObject> logosOem = new List<GameObject>();
+
+    public void changeSkin(IdOEM oem)
+    {
+        oemCourant = oem;
+        for (int i = 0; i < logosOem.Count; i++)
+            logosOem[i].SetActive(i == (int)oem);
+    }
 }

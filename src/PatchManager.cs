@@ -1,13 +1,46 @@
 using System.Collections.Generic;
+using System.Xml;
 using UnityEngine;
 
-/// <summary>Patch (DMX address map of fixtures) received from the DMX software.</summary>
+/// <summary>Patch reçu du logiciel de contrôle (XML &lt;Patch3D&gt;), relu au prochain Update.</summary>
 public class PatchManager : MonoBehaviour
 {
-    /// <summary>Despite the name, receives the whole patch XML text ("&lt;Patch3D ...&gt;...&lt;/Patch3D&gt;"), or string.Empty when the software sends an empty patch.</summary>
-    public string fichierName;
-    /// <summary>Fixtures currently patched; only .Count is used (element type assumed Projecteur).</summary>
-    public List<Projecteur> listeProjecteur;
-    /// <summary>Set true to ask the manager to rebuild the scene fixtures from fichierName on its next update.</summary>
+    // Malgré le nom : le texte XML complet du patch, vide quand il n'y a pas de patch
+    public string fichierName = string.Empty;
+    public List<Projecteur> listeProjecteur = new List<Projecteur>();
+    // Appareils du dernier patch : nom de l'élément suivi de ses attributs "nom=valeur"
+    public List<string> listeAppareils = new List<string>();
     public bool necessiteUpdatePatch;
+
+    void Update()
+    {
+        if (!necessiteUpdatePatch)
+            return;
+        necessiteUpdatePatch = false;
+        // Les projecteurs 3D viennent des prefabs de la bibliothèque : ici la liste est seulement vidée
+        listeProjecteur.Clear();
+        listeAppareils.Clear();
+        if (string.IsNullOrEmpty(fichierName))
+            return;
+        XmlDocument doc = new XmlDocument();
+        try
+        {
+            doc.LoadXml(fichierName);
+        }
+        catch (XmlException e)
+        {
+            Debug.LogError("patch illisible : " + e.Message);
+            return;
+        }
+        foreach (XmlNode n in doc.DocumentElement.ChildNodes)
+        {
+            if (n.NodeType != XmlNodeType.Element)
+                continue;
+            string s = n.Name;
+            foreach (XmlAttribute a in n.Attributes)
+                s += " " + a.Name + "=" + a.Value;
+            listeAppareils.Add(s);
+        }
+        Debug.Log("patch : " + listeAppareils.Count + " appareil(s)");
+    }
 }

@@ -1,11 +1,21 @@
-using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
-/// <summary>App scene manager (global namespace; coexists with UnityEngine.SceneManagement.SceneManager but never ambiguous: the global type wins name lookup). Found on the GameObject named "Managers".</summary>
+/// <summary>Etat global de la scène (trouvé sur le GameObject "Managers").</summary>
 public class SceneManager : MonoBehaviour
 {
-    /// <summary>Keyboard shortcuts for the 3D view are active; set false while the pointer is over a panel or an input field has focus.</summary>
-    public bool clavierActif;
-    /// <summary>Version test: "is the app/protocol version greater than major.minor.patch" (called with 1,0,6 to switch the socket protocol to VersionCom 1).</summary>
-    public bool isSuperieur(int major, int minor, int patch) => throw null;
+    // Raccourcis clavier de la vue 3D actifs (faux au-dessus d'un panneau ou d'un champ de saisie)
+    public bool clavierActif = true;
+
+    // Vrai si Application.version ("x.y.z") est au moins major.minor.patch
+    public bool isSuperieur(int major, int minor, int patch)
+    {
+        int[] v = new int[3];
+        string[] tab = Application.version.Split('.');
+        for (int i = 0; i < 3 && i < tab.Length; i++)
+            int.TryParse(new string(tab[i].TakeWhile(char.IsDigit).ToArray()), out v[i]);
+        if (v[0] != major) return v[0] > major;
+        if (v[1] != minor) return v[1] > minor;
+        return v[2] >= patch;
+    }
 }

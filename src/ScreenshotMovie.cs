@@ -1,9 +1,16 @@
-using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
-/// <summary>Records the frames of a video capture to disk.</summary>
+/// <summary>Images d'une capture vidéo, encodées ensuite par FFMpeg.</summary>
 public class ScreenshotMovie : MonoBehaviour
 {
-    /// <summary>Folder holding the captured PNG frames; deleted recursively after ffmpeg encoding.</summary>
+    // Dossier des images img_0001.png..., supprimé après l'encodage
     public string folder;
+
+    void Awake()
+    {
+        string ajoutChemin = Application.platform == RuntimePlatform.OSXPlayer ? "/../.." : "/..";
+        folder = Application.dataPath + ajoutChemin + "/Temp";
+        Directory.CreateDirectory(folder);
+    }
 }
