@@ -1,9 +1,50 @@
-using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
-/// <summary>Simple HSV colour picker panel (may come from an asset; no namespace visible).</summary>
+/// <summary>
+/// Sélecteur de couleur simple : trois sliders Teinte / Saturation / Valeur (0..1). La couleur choisie
+/// est dans couleur et part par onCouleurChange (à brancher sur WindowManager.ModifierMaterialColour ou ModifierGelatine).
+/// </summary>
 public class HSVPickerSimple : MonoBehaviour
 {
-    /// <summary>Initialises the picker with a start colour; second argument is 1 in the only call (int assumed; maybe alpha or mode).</summary>
-    public void Init(Color couleur, int mode) => throw null;
+	[System.Serializable]
+	public class EvenementCouleur : UnityEvent<Color> { }
+
+	public Slider sliderH;
+	public Slider sliderS;
+	public Slider sliderV;
+	public Color couleur = Color.white;
+	public EvenementCouleur onCouleurChange = new EvenementCouleur();
+
+	private bool abonne;
+	private bool majEnCours;
+
+	// mode : un seul mode (HSV) ici
+	public void Init(Color couleur, int mode)
+	{
+		if (!abonne)
+		{
+			sliderH.onValueChanged.AddListener(ChangerValeur);
+			sliderS.onValueChanged.AddListener(ChangerValeur);
+			sliderV.onValueChanged.AddListener(ChangerValeur);
+			abonne = true;
+		}
+		float h, s, v;
+		Color.RGBToHSV(couleur, out h, out s, out v);
+		majEnCours = true; // placer les sliders n'envoie pas de couleur
+		sliderH.value = h;
+		sliderS.value = s;
+		sliderV.value = v;
+		majEnCours = false;
+		this.couleur = couleur;
+	}
+
+	private void ChangerValeur(float f)
+	{
+		if (majEnCours)
+			return;
+		couleur = Color.HSVToRGB(sliderH.value, sliderS.value, sliderV.value);
+		onCouleurChange.Invoke(couleur);
+	}
 }

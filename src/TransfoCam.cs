@@ -1,17 +1,14 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>One saved camera viewpoint (plain data class, cf. Transfo).</summary>
+////////////////////////////////////////////////////
+// Un point de vue de la caméra (CameraAnimator) : position, rotation,
+// temps de transition vers ce point et temps d'attente sur ce point.
+///////////////////////////////////////////////////
 public class TransfoCam
 {
-    /// <summary>Transition time to this point (only ToString() used; float assumed).</summary>
-    public float TempsTransition;
-    /// <summary>Wait time at this point (only ToString() used; float assumed).</summary>
-    public float TempsAttente;
-    /// <summary>Camera position.</summary>
-    public Vector3 position;
-    /// <summary>Camera rotation.</summary>
-    public Quaternion rotation;
-    /// <summary>Index of the point in the animator.</summary>
-    public int indice;
+	public float TempsTransition;
+	public float TempsAttente;
+	public Vector3 position;
+	public Quaternion rotation;
+	public int indice;		// rang du point dans CameraAnimator
 }
