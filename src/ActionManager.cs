@@ -1,9 +1,30 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Undo/redo history.</summary>
+/// <summary>
+/// Historique des actions du plan (pile d'annulation).
+/// </summary>
 public static class ActionManager
 {
-    /// <summary>Records an undoable action (pushes it on the undo stack).</summary>
-    public static void Actionner(Actions action) => throw null;
+	private static Stack<Actions> pile = new Stack<Actions>();
+
+	public static void Actionner(Actions action)
+	{
+		pile.Push(action);
+	}
+
+	/// <summary>
+	/// Annule la dernière action : un ajout est masqué, une suppression réaffichée.
+	/// </summary>
+	public static void Annuler()
+	{
+		if (pile.Count == 0)
+			return;
+		Actions a = pile.Pop();
+		outilManager manager = Object.FindObjectOfType<outilManager>();
+		if (a.typeAction == Actions.TypeAction._Supprimer)
+			manager.UndoSupprimer(a.comp);
+		else
+			manager.UndoAjouter(a.comp);
+	}
 }

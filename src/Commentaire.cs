@@ -1,34 +1,66 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>A 2D text annotation ("commentaire") of the lighting plan; added with AddComponent to the outilManager object, its UI lives in myCommentaire.</summary>
+/// <summary>
+/// Un commentaire (texte) du plan de feu ; ajouté au gameObject de l'outilManager, son interface
+/// vit dans myCommentaire (instance du prefab, câblée par StructCommentaire).
+/// </summary>
 public class Commentaire : MonoBehaviour
 {
-    /// <summary>Instantiates the UI prefab under the canvas and wires it to the tool manager.</summary>
-    public void init(GameObject parentCanvas, GameObject prefab, outilManager manager) => throw null;
-    /// <summary>Places the annotation at world position pos with Euler rotation angleRotation.</summary>
-    public void positionner(Vector3 pos, Vector3 angleRotation) => throw null;
-    /// <summary>The text field.</summary>
-    public InputField inputTexte;
-    /// <summary>RectTransform of the text box (size, facing test).</summary>
-    public RectTransform RectTexte;
-    /// <summary>Colour index 0..5.</summary>
-    public int indexColor;
-    /// <summary>Applies the colour of indexColor.</summary>
-    public void ModifierColor() => throw null;
-    /// <summary>Not hidden/deleted (false after delete or undo).</summary>
-    public bool visible;
-    /// <summary>Root GameObject of the annotation's UI.</summary>
-    public GameObject myCommentaire;
-    /// <summary>Panel of tool buttons (colour, delete, duplicate).</summary>
-    public GameObject panelOutils;
-    /// <summary>Colour button.</summary>
-    public Button colorText;
-    /// <summary>Font size dropdown.</summary>
-    public Dropdown sizePolice;
-    /// <summary>Applies the font size chosen in sizePolice ("changer taille police").</summary>
-    public void changerTaillePolice() => throw null;
-    /// <summary>Records an undoable action for this annotation (called on delete).</summary>
-    public void AjouterActions() => throw null;
+	// Les six couleurs des annotations, parcourues par le bouton couleur (aussi pour Cotation).
+	public static readonly Color[] couleurs = { Color.black, Color.red, Color.blue, new Color(0f, 0.6f, 0f), new Color(1f, 0.5f, 0f), Color.magenta };
+
+	public InputField inputTexte;
+	public RectTransform RectTexte;
+	public int indexColor;
+	public bool visible = true;
+	public GameObject myCommentaire;
+	public GameObject panelOutils;
+	public Button colorText;
+	public Dropdown sizePolice;
+
+	/// <summary>
+	/// Instancie le prefab sous le canvas et le câble comme outilManager.DupliquerCommentaire.
+	/// </summary>
+	public void init(GameObject parentCanvas, GameObject prefab, outilManager manager)
+	{
+		myCommentaire = Instantiate(prefab, parentCanvas.transform);
+		StructCommentaire st = myCommentaire.GetComponent<StructCommentaire>();
+		inputTexte = st.inputTexte;
+		colorText = st.boutonColor;
+		RectTexte = st.rectTexte;
+		panelOutils = st.panelOutils;
+		sizePolice = st.taillePolice;
+		colorText.onClick.AddListener(() =>
+		{
+			indexColor = (indexColor + 1) % 6;
+			ModifierColor();
+		});
+		st.BoutonSuppr.onClick.AddListener(() => { manager.SupprimerCommentaire(this); });
+		st.boutonDupliquer.onClick.AddListener(() => { manager.DupliquerCommentaire(st.gameObject); });
+		sizePolice.onValueChanged.AddListener(delegate (int data) { changerTaillePolice(); });
+	}
+
+	// le panneau regarde dans le sens de la caméra (forward du texte = forward de la vue)
+	public void positionner(Vector3 pos, Vector3 angleRotation)
+	{
+		myCommentaire.transform.position = pos;
+		myCommentaire.transform.rotation = Quaternion.Euler(angleRotation);
+	}
+
+	public void ModifierColor()
+	{
+		inputTexte.textComponent.color = couleurs[indexColor];
+	}
+
+	// les options du dropdown sont les tailles de police ("12", "14" ...)
+	public void changerTaillePolice()
+	{
+		inputTexte.textComponent.fontSize = int.Parse(sizePolice.options[sizePolice.value].text);
+	}
+
+	public void AjouterActions()
+	{
+		ActionManager.Actionner(new Actions { comp = this, typeAction = Actions.TypeAction._Supprimer });
+	}
 }

@@ -1,14 +1,24 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Material info panel (texture/video of a material).</summary>
+/// <summary>
+/// Panneau d'informations d'un matériau (surface de la salle) : aperçu de sa texture ou de sa vidéo.
+/// </summary>
 public class MaterialInfos2 : MonoBehaviour
 {
-    /// <summary>Preview image of the surface's texture.</summary>
-    public RawImage textur;
-    /// <summary>Changes the material's texture ("modifier texture").</summary>
-    public void modifierTex(Texture t) => throw null;
-    /// <summary>Tells the panel whether the texture is a video.</summary>
-    public void SetVideo(bool isVideo) => throw null;
+	public RawImage textur;
+	public Material mat;
+	// indicateur affiché quand la texture est une vidéo
+	public GameObject iconeVideo;
+
+	public void modifierTex(Texture t)
+	{
+		textur.texture = t;
+		mat.mainTexture = t;
+	}
+
+	public void SetVideo(bool isVideo)
+	{
+		iconeVideo.SetActive(isVideo);
+	}
 }

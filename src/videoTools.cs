@@ -1,13 +1,17 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Video thumbnail helper on a texture-list item.</summary>
+/// <summary>
+/// Vignette vidéo d'un élément de la liste des textures : le lecteur joue la vidéo sans le son.
+/// </summary>
 public class videoTools : MonoBehaviour
 {
-    /// <summary>Media player rendering the thumbnail.</summary>
-    public UniversalMediaPlayer ump;
-    /// <summary>Absolute path of the video file.</summary>
-    public string nom;
-    /// <summary>Initialises the thumbnail/player.</summary>
-    public void init() => throw null;
+	public UniversalMediaPlayer ump;
+	public string nom;
+
+	public void init()
+	{
+		ump.Path = nom;
+		ump.Mute = true;
+		ump.Play();
+	}
 }
