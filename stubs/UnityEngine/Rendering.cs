@@ -38,9 +38,15 @@ namespace UnityEngine
         // Nothing is drawn: the target is only cleared to the background colour.
         public void Render()
         {
-            gameObject.SendMessage("OnPreRender");
+            Envoyer("OnPreRender");
             if (targetTexture != null) targetTexture.content = backgroundColor;
-            gameObject.SendMessage("OnPostRender");
+            Envoyer("OnPostRender");
+        }
+
+        // only enabled scripts get the camera's messages
+        void Envoyer(string n)
+        {
+            foreach (var m in GetComponents<MonoBehaviour>()) if (m.isActiveAndEnabled) Engine.Send(m, n);
         }
 
         // half height of the view at depth z (camera space, scale ignored as in Unity)
