@@ -30,10 +30,10 @@ public class GizmoSelect : MonoBehaviour
 			dimActuel = Vector3.Scale(box.size, transform.lossyScale);
 	}
 
-	// Relève les renderers du corps et leurs matériaux / couleurs par défaut (listes vidées par l'appelant)
+	// Relève les renderers actifs du corps (les pièces fusionnées, désactivées, sont écartées) et leurs matériaux / couleurs par défaut (listes vidées par l'appelant)
 	public void initmaterial()
 	{
-		arrayRenderer = System.Array.FindAll(GetComponentsInChildren<Renderer>(true), r => r.name != "cone");
+		arrayRenderer = System.Array.FindAll(GetComponentsInChildren<Renderer>(true), r => r.name != "cone" && r.gameObject.activeSelf);
 		foreach (Renderer r in arrayRenderer)
 			foreach (Material m in r.materials)
 			{
@@ -103,6 +103,8 @@ public class GizmoSelect : MonoBehaviour
 	void OnDestroy()
 	{
 		Unselect();
+		foreach (GroupeManager grp in FindObjectsOfType<GroupeManager>())
+			grp.listeFils.Remove(this); // l'objet quitte son groupe
 	}
 
 	private void Selectionner(bool remplacer)

@@ -15,6 +15,13 @@ public class LangueManager : MonoBehaviour
         return key != null && textes.TryGetValue(key, out s) ? s : key;
     }
 
+    // Langue par défaut chargée au démarrage, si le logiciel de contrôle n'en a pas déjà imposé une
+    void Start()
+    {
+        if (textes.Count == 0)
+            ChangeLangue(langueCourante);
+    }
+
     public void ChangeLangue(Langue langue)
     {
         string ajoutChemin = Application.platform == RuntimePlatform.OSXPlayer ? "/../.." : "/..";

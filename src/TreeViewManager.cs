@@ -315,6 +315,7 @@ public class TreeViewManager : MonoBehaviour
 		IList<TreeNode<TreeViewItem>> l = ListeDe(n, Tree.Nodes);
 		if (l == null)
 			return;
+		Tree.Deselect(Tree.DataSource.FindIndex(x => x.Node == n)); // une ligne déplacée perd sa sélection : WindowManager suit
 		l.Remove(n);
 		(parent == null ? Tree.Nodes : parent.Nodes).Add(n);
 	}
