@@ -376,7 +376,7 @@ public class SocketClient : MonoBehaviour {
     [ContextMenu("Demande de patch")]
     public void EnvoiDemandePatch()
     {
-        IPEndPoint iep = new IPEndPoint(IPAddress.Broadcast, 8021);
+        IPEndPoint iep = new IPEndPoint(adress, 8021);
 
         byte[] mes = new byte[1];
         mes[0] = MSG_TYPE_GET_PATCH;
@@ -586,6 +586,7 @@ public class SocketClient : MonoBehaviour {
 
                             IPLogiciel = true;
                             langueViaSoft = int.Parse(strtab[2]);
+                            verifLimited = 2;
 
                             StartInfoDmx();
                             return;

@@ -21,6 +21,7 @@ public class SocketServeur : MonoBehaviour
         {
             buffer[i] = 0;
         }
+        Open();
 
     }
 	
