@@ -33,4 +33,21 @@ public class LoadNextLevelTests
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(new[] { 2, 1 }, construites);
 	}
+
+	[Fact]
+	public void ClickBackFromTheFirstLevelWrapsToTheLastScene()
+	{
+		for (int i = 0; i < 4; i++)
+			Application.scenes.Add(() => { });
+		var go = new GameObject("Niveau");
+		Object.DontDestroyOnLoad(go);
+		var niveau = go.AddComponent<LoadNextLevel>();
+		niveau.levelToLoad = 1;
+		niveau.incrementOnClick = -1;
+		Engine.Frame();
+
+		go.SendMessage("OnClickEvent");
+		Engine.Frame();
+		Assert.Equal(3, Application.loadedLevel);
+	}
 }
