@@ -35,14 +35,10 @@ public class CameraAnimator : MonoBehaviour
 		MajLignes();
 	}
 
+	// Ligne du point en surbrillance (InfosCamera affiche ensuite le point)
 	public void activerSelection(int indice)
 	{
 		indiceSelected = indice;
-		TransfoCam tr = listePoints[indice];
-		inputDuree.text = tr.TempsTransition.ToString();
-		inputAttente.text = tr.TempsAttente.ToString();
-		Camera.main.transform.position = tr.position;
-		Camera.main.transform.rotation = tr.rotation;
 		MajLignes();
 	}
 

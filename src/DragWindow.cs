@@ -61,7 +61,7 @@ public class DragWindow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     private void SetDraggedPosition(PointerEventData data)
     {
-        if (data.button == PointerEventData.InputButton.Left)
+        if (data.button == PointerEventData.InputButton.Left && data.pointerEnter != null)
         {
             // pointerEnter is the surface under the pointer, never the copy, because IgnoreRaycast
             // makes raycasts skip the copy.

@@ -175,8 +175,11 @@ public class TreeViewManager : MonoBehaviour
 		IList<TreeNode<TreeViewItem>> liste = ListeDe(noeud, Tree.Nodes);
 		if (liste == null)
 			return; // pas dans cet arbre
+		TreeNode<TreeViewItem> parent = noeud.Parent;
 		liste.Remove(noeud);
 		Detruire(noeud);
+		if (parent != null && parent.Item.Target == null && parent.Nodes.Count == 0)
+			Supprimer(parent); // une ligne de profil vide disparaît
 	}
 
 	public void Supprimer()

@@ -579,7 +579,7 @@ public class WindowManager : MonoBehaviour
 		else // rentre dans le calcul du groupe
 		{
 			GroupeManager grp = g.GetComponent<GroupeManager>();
-			if (grp)
+			if (grp && grp.listeFils.Count > 0)
 			{
 				// The first child is the reference item shown in the info panel.
 				selCurrent = grp.listeFils[0];
@@ -796,15 +796,12 @@ public class WindowManager : MonoBehaviour
 				foreach (var rend in sel.arrayRenderer)
 				{
 
-					// break comes before i++, so i stays 0 and the first shared material of every
-					// renderer is recoloured. Shared materials are assets, so every other object
-					// using that material changes as well.
+					// Only the first material of the first renderer (couleurParDefaut[0]) is recoloured.
 					foreach (var var in rend.sharedMaterials)
 					{
 						if(i == 0)
 						{
 							var.color = c; // change color main
-							break;
 						}
 						i++;
 					}
