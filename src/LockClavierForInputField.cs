@@ -7,10 +7,10 @@ public class LockClavierForInputField : MonoBehaviour
     public SceneManager managerScene;
 
     public List<InputField> listeInput;
+    private bool dernierLock;
 
     /// <summary>
-    /// Written every frame, so any clavierActif value set by another script lasts only until this
-    /// runs next.
+    /// Written only when the focus state changes, so the value set by LockClavier is kept.
     /// </summary>
     public void Update()
     {
@@ -25,6 +25,7 @@ public class LockClavierForInputField : MonoBehaviour
             }
         }
         // Disabled while any listed field has focus.
-        managerScene.clavierActif = !lockClavier;
+        if (lockClavier != dernierLock)
+            managerScene.clavierActif = !(dernierLock = lockClavier);
     }
 }

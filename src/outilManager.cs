@@ -188,14 +188,14 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 						// retour is -1 only for the views whose horizontal axis runs opposite to
 						// world axes, and it flips the direction sign handed to resize.
 						int retour =  ModifierAngleRotation(true, true);
-						c.resize(positionDepart3d, (int)(vsize.x * 100), 1*retour, vsize.x, angleRotation);
+						c.resize(positionDepart3d, Mathf.RoundToInt(vsize.x * 100), 1*retour, vsize.x, angleRotation);
 					}
 					else
 					{
 						int retour = ModifierAngleRotation(true, false);
 						// When dragging left the line is anchored at the current mouse point
 						// rather than at the start, so the passed length stays positive.
-						c.resize(vectorMouseFin, (int)(-vsize.x * 100), -1*retour, -vsize.x, angleRotation);
+						c.resize(vectorMouseFin, Mathf.RoundToInt(-vsize.x * 100), -1*retour, -vsize.x, angleRotation);
 					}
 				}
 				else
@@ -204,12 +204,12 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 					if (vsize.y > 0)
 					{
 						ModifierAngleRotation(false, true);
-						c.resizeY(positionDepart3d, (int)(vsize.y * 100), 1, vsize.y, angleRotation);
+						c.resizeY(positionDepart3d, Mathf.RoundToInt(vsize.y * 100), 1, vsize.y, angleRotation);
 					}
 					else
 					{
 						ModifierAngleRotation(false, false);
-						c.resizeY(positionDepart3d, (int)(-vsize.y * 100), -1, -vsize.y, angleRotation);
+						c.resizeY(positionDepart3d, Mathf.RoundToInt(-vsize.y * 100), -1, -vsize.y, angleRotation);
 					}
 				}
 
@@ -254,7 +254,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 					else
 					{
 						angleRotation.z = 90;
-						angleRotation.y = 90;
+						angleRotation.y = -90;
 					}
 				}
 				break;
@@ -300,9 +300,9 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 						angleRotation.z = 90;
 					}
 					else
-					{	// y=-90
+					{	// y=90
 						angleRotation.x = 0;
-						angleRotation.y = -90;
+						angleRotation.y = 90;
 						angleRotation.z = 90;
 					}
 				}
@@ -327,8 +327,8 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 					}
 					else
 					{
-						// x =-90
-						angleRotation.x = -90;
+						// x = 90
+						angleRotation.x = 90;
 						angleRotation.y = 0;
 						angleRotation.z = 90;
 					}
@@ -352,7 +352,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 					}
                     else
 					{
-						angleRotation.x = 90;
+						angleRotation.x = -90;
 						angleRotation.y = 0;
 						angleRotation.z = -90;
 					}
@@ -468,6 +468,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 		{
 			com.visible = true;
 			com.myCommentaire.SetActive(true);
+			listeCommentaire.Add(com);
 		}
 		else
 		{
@@ -476,6 +477,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 			{
 				cot.visible = true;
 				cot.myCotation.SetActive(true);
+				listeCotation.Add(cot);
 			}
 		}
 	}
@@ -853,6 +855,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
         }
 		com.myCommentaire = duplicata;
 		listeCommentaire.Add(com);
+		AjouterActions(com, Actions.TypeAction._Commenter);
 		duplicata.transform.SetParent(gameObject.transform.parent);
 		// The copy is moved slightly down so it does not hide the original.
 		duplicata.GetComponent<RectTransform>().anchoredPosition += new Vector2(0, -1.5f);
@@ -862,6 +865,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 		com.RectTexte = st.rectTexte;
 		com.panelOutils = st.panelOutils;
 		com.sizePolice = st.taillePolice;
+		locker.listeInput.Add(com.inputTexte);
 		com.colorText.onClick.AddListener(() =>
 		{
 
