@@ -26,7 +26,7 @@ public class FFMpeg : MonoBehaviour
         // img_0001.png and up.
         TempPath = Application.dataPath + ajoutChemin + "../" + TempPath + "/img_";
         // The time comes from Start, so every Encode in one session targets the same file.
-        VideoPath = Application.dataPath + ajoutChemin + VideoPath + "/Movie_" + System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".avi";
+        VideoPath = Application.dataPath + ajoutChemin + "../" + VideoPath + "/Movie_" + System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".avi";
         
 
     }

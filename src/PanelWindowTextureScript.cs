@@ -164,7 +164,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
             if (!extension.Equals(".jpg") && !extension.Equals(".png"))
             {
                 if (extensionVideo(extension))
-                    ajouterMovie(null, fichier.ToString(), 1, false);
+                    ajouterMovie(null, fichier.ToString(), 0, false);
             }
             else
                 ajouterTexture(getTexture(fichier.ToString()), fichier.ToString());
@@ -505,9 +505,9 @@ public class PanelWindowTextureScript : MonoBehaviour {
         newMaterial.GetComponent<RawImage>().texture = tex;
 
         float deltaDecalX = 5f;
-        if ((indice + decal) % 2 == 0) // on passe a la ligne
+        if (indice % 2 == 0) // on passe a la ligne
             deltaDecalX = 80f;
-        else
+        if ((indice + decal) % 2 == 1)
         {
             sizeY += 75f;
             gaoParent.GetComponent<RectTransform>().sizeDelta = new Vector2(200, sizeY + 20);
