@@ -25,8 +25,8 @@ public class FFMpeg : MonoBehaviour
         // Becomes the frame prefix. For example, "Temp" gives ".../Temp/img_", matching frames
         // img_0001.png and up.
         TempPath = Application.dataPath + ajoutChemin + "../" + TempPath + "/img_";
-        // The time comes from Start, so every Encode in one session targets the same file.
-        VideoPath = Application.dataPath + ajoutChemin + "../" + VideoPath + "/Movie_" + System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".avi";
+        // The folder only: each Encode names its file after its own time, so every export keeps its file.
+        VideoPath = Application.dataPath + ajoutChemin + "../" + VideoPath;
         
 
     }
@@ -40,7 +40,7 @@ public class FFMpeg : MonoBehaviour
         var ps = Shell(Path.Combine(Application.dataPath + ajoutChemin + "../", "ffmpeg" + suffix)
             ,
 
-            "-r " + 25 + " -i \"" + TempPath + "%04d.png\" -filter:v \"scale=" + ResolX.ToString()+":"+ResolY.ToString()+ "\" -b " + 1500 + "k \"" + VideoPath + "\""
+            "-r " + 25 + " -i \"" + TempPath + "%04d.png\" -filter:v \"scale=" + ResolX.ToString()+":"+ResolY.ToString()+ "\" -b " + 1500 + "k \"" + VideoPath + "/Movie_" + System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".avi\""
 
         );
         // Exited fires only because Shell sets EnableRaisingEvents. It is raised on a thread-pool

@@ -165,14 +165,16 @@ public class PanelWindowTextureScript : MonoBehaviour {
             {
                 if (extensionVideo(extension))
                     ajouterMovie(null, fichier.ToString(), 0, false);
+                else
+                    continue;
             }
             else
                 ajouterTexture(getTexture(fichier.ToString()), fichier.ToString());
             i++;
         }
 
-        // After an odd number of files the last row is half filled, so the content height gets one
-        // more 75-unit row here; every folder entry counts, including files that were skipped.
+        // After an odd number of listed items the last row is half filled, so the content height gets
+        // one more 75-unit row here; skipped files are not counted.
         if (i % 2 == 1)
         {
             sizeY += 75f;

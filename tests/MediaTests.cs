@@ -193,6 +193,7 @@ public class MediaTests : IDisposable
 		File.Copy(Textures + "blanc.png", Textures + "Mix/a.png");
 		File.WriteAllText(Textures + "Mix/b.mp4", "");
 		File.Copy(Textures + "blanc.png", Textures + "Mix/c.png");
+		File.WriteAllText(Textures + "Mix/lisezmoi.txt", "");
 		var p = Panneau();
 		Clic(p.transform.Find("Mix").gameObject);
 		Frames(1);
@@ -360,28 +361,50 @@ public class MediaTests : IDisposable
 		}
 	}
 
-	[Fact]
-	public void EncodeMakesAnAviBesideTheDataFolderAndDeletesTheFrames()
+	// the recorder as the scene keeps it, disabled until the user records, and the encoder
+	FFMpeg Encodeur()
 	{
 		Screen.width = 320;
-		Screen.height = 200;
+		Screen.height = 240;
 		var go = new GameObject("Video");
 		go.SetActive(false);
-		var film = go.AddComponent<ScreenshotMovie>();
 		var ff = go.AddComponent<FFMpeg>();
-		ff.captureur = film;
+		ff.captureur = go.AddComponent<ScreenshotMovie>();
+		ff.captureur.enabled = false;
 		ff.TempPath = "Temp";
 		ff.VideoPath = "Media";
 		go.SetActive(true);
 		Frames(1);
-		var image = new Texture2D(64, 48, TextureFormat.RGB24, false).EncodeToPNG();
-		for (int i = 1; i <= 10; i++)
-			File.WriteAllBytes(film.folder + "/img_" + i.ToString("0000") + ".png", image);
+		return ff;
+	}
+
+	// records n frames, encodes them and waits for the frames folder to go; the header's frame count, width, height
+	int[] Exporter(FFMpeg ff, int n)
+	{
+		ff.captureur.enabled = true;
+		Frames(n);
+		ff.captureur.enabled = false;
 		ff.Encode();
-		for (int i = 0; i < 200 && Directory.Exists(film.folder); i++)
+		for (int i = 0; i < 200 && Directory.Exists(ff.captureur.folder); i++)
 			System.Threading.Thread.Sleep(50);
 		Assert.False(Directory.Exists(joueur + "/Temp"));
-		var avi = File.ReadAllBytes(Directory.GetFiles(joueur + "/Media", "Movie_*.avi").Single());
-		Assert.Equal(new[] { 10, 320, 200 }, new[] { 48, 64, 68 }.Select(o => BitConverter.ToInt32(avi, o)));
+		var avi = File.ReadAllBytes(Directory.GetFiles(joueur + "/Media", "Movie_*.avi").OrderBy(f => f).Last());
+		return new[] { 48, 64, 68 }.Select(o => BitConverter.ToInt32(avi, o)).ToArray();
+	}
+
+	[Fact]
+	public void RecordedFramesBecomeAnAviBesideTheDataFolder()
+	{
+		Assert.Equal(new[] { 12, 320, 240 }, Exporter(Encodeur(), 12));
+	}
+
+	[Fact]
+	public void ASecondExportMakesItsOwnFileFromImageOne()
+	{
+		FFMpeg ff = Encodeur();
+		Exporter(ff, 12);
+		System.Threading.Thread.Sleep(1000);
+		Assert.Equal(new[] { 7, 320, 240 }, Exporter(ff, 7));
+		Assert.Equal(2, Directory.GetFiles(joueur + "/Media", "Movie_*.avi").Length);
 	}
 }
