@@ -96,7 +96,7 @@ static class Program
             Etat("OEM", oem.oemCourant + ", watermark " + client.OemForCapture.sprite?.name);
             Etat("splash", splash.connecte ? splash.texteConnexion.text + " / " + splash.texteMode.text : null);
             Etat("patch", client.managerPatch.fichierName.Length == 0 || client.managerPatch.necessiteUpdatePatch ? null : client.managerPatch.fichierName.Length
-                + " characters, " + client.managerPatch.listeAppareils.Count + " fixture(s), DMX_ON sent");
+                + " characters, " + client.managerPatch.listeProjecteur.Count + " projector(s), DMX_ON sent");
             byte[] dmx = client.bufferTotal;
             Etat("DMX universe 0", dmx == null || dmx.Take(512).All(b => b == 0) ? null : string.Join(" ", dmx.Take(8)));
             Etat("options", options.Connection.text.Length > 0 ? options.Connection.text + " " + options.adresseIp.text : null);

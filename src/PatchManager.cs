@@ -7,9 +7,8 @@ public class PatchManager : MonoBehaviour
 {
     // Malgré le nom : le texte XML complet du patch, vide quand il n'y a pas de patch
     public string fichierName = string.Empty;
+    // Projecteurs construits depuis le dernier patch
     public List<Projecteur> listeProjecteur = new List<Projecteur>();
-    // Appareils du dernier patch : nom de l'élément suivi de ses attributs "nom=valeur"
-    public List<string> listeAppareils = new List<string>();
     public bool necessiteUpdatePatch;
 
     void Update()
@@ -17,9 +16,11 @@ public class PatchManager : MonoBehaviour
         if (!necessiteUpdatePatch)
             return;
         necessiteUpdatePatch = false;
-        // Les projecteurs 3D viennent des prefabs de la bibliothèque : ici la liste est seulement vidée
+        // Les projecteurs du patch précédent sont détruits
+        foreach (Projecteur p in listeProjecteur)
+            if (p)
+                Destroy(p.gameObject);
         listeProjecteur.Clear();
-        listeAppareils.Clear();
         if (string.IsNullOrEmpty(fichierName))
             return;
         XmlDocument doc = new XmlDocument();
@@ -36,11 +37,14 @@ public class PatchManager : MonoBehaviour
         {
             if (n.NodeType != XmlNodeType.Element)
                 continue;
-            string s = n.Name;
-            foreach (XmlAttribute a in n.Attributes)
-                s += " " + a.Name + "=" + a.Value;
-            listeAppareils.Add(s);
+            // Un projecteur par appareil, nommé d'après lui, sélectionnable comme tout objet de la scène
+            GameObject g = new GameObject(n.Attributes["Name"]?.Value ?? n.Name);
+            g.tag = "LIGHT";
+            g.AddComponent<GizmoSelect>();
+            Projecteur proj = g.AddComponent<Projecteur>();
+            int.TryParse(n.Attributes["Address"]?.Value, out proj.adresseDmxDepart);
+            listeProjecteur.Add(proj);
         }
-        Debug.Log("patch : " + listeAppareils.Count + " appareil(s)");
+        Debug.Log("patch : " + listeProjecteur.Count + " projecteur(s)");
     }
 }

@@ -94,13 +94,13 @@ public class LinkTests : IDisposable
 		Assert.Contains("language: EN, \"Options\"", texte);
 		Assert.Contains("OEM: OEM_VALLATRA, watermark filigrane_1", texte);
 		Assert.Contains("splash: Connected to the software / Full mode", texte);
-		Assert.Contains("2 fixture(s), DMX_ON sent", texte);
+		Assert.Contains("2 projector(s), DMX_ON sent", texte);
 		Assert.Contains("options: Commnication :<color=#00ff00> On </color> 127.0.0.1", texte);
 		Assert.Contains("CLOSE received: the program ends", texte);
 	}
 
 	[Fact]
-	public void V2LinkIgnoresShortPacketsKeepsAnEmptyPatchAndClosesItsSockets()
+	public void V2LinkIgnoresShortPacketsBuildsAndClearsThePatchAndClosesItsSockets()
 	{
 		SocketClient client = Managers("1.0.6");
 		Assert.Equal(1, client.VersionCom);
@@ -118,12 +118,16 @@ public class LinkTests : IDisposable
 		Attendre(() => client.bufferTotal[0] == 77);
 		Assert.Equal(0, client.bufferTotal[1]);
 
-		// The empty patch clears the patch without an update nor DMX_ON
-		client.managerPatch.fichierName = "ancien";
+		// A patch builds one LIGHT projector per fixture and sends DMX_ON; the empty patch removes them, without DMX_ON
+		Envoyer(new byte[] { 5, 0, 0 }, "<Patch3D Version=\"1.0\"><Fixture Name=\"PAR 1\" Address=\"1\"/><Fixture Name=\"PAR 2\" Address=\"5\"/></Patch3D>");
+		Assert.Equal(new byte[] { 7 }, Recevoir());
+		Attendre(() => { Engine.Frame(0.1f); return client.managerPatch.listeProjecteur.Count == 2; });
+		Assert.Equal(new[] { "PAR 1:1", "PAR 2:5" }, GameObject.FindGameObjectsWithTag("LIGHT").Select(g => g.name + ":" + g.GetComponent<Projecteur>().adresseDmxDepart));
 		Envoyer(new byte[] { 5, 0, 0 }, "<Patch3D Version=\"1.0\"/>");
-		Attendre(() => client.managerPatch.fichierName == "");
-		Thread.Sleep(200);
-		Assert.False(client.managerPatch.necessiteUpdatePatch);
+		Attendre(() => { Engine.Frame(0.1f); return client.managerPatch.listeProjecteur.Count == 0; });
+		Engine.Frame(0.1f);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("LIGHT"));
+		Assert.Equal("", client.managerPatch.fichierName);
 		Assert.Equal(0, peer.Available);
 
 		client.EnvoiDemandePatch();
