@@ -13,6 +13,12 @@ public static class ActionManager
 		pile.Push(action);
 	}
 
+	// Le plan est vidé (outilManager.nettoyer) : plus rien à annuler
+	public static void Vider()
+	{
+		pile.Clear();
+	}
+
 	/// <summary>
 	/// Annule la dernière action : un ajout est masqué, une suppression réaffichée.
 	/// </summary>

@@ -51,9 +51,6 @@ public class MouseOrbit : MonoBehaviour
     //we have to memorize distance and rotation because the user may take mouse away from windoW
     void Start()
     {
-        Vector3 angles = transform.eulerAngles;
-        x = angles.y;
-        y = angles.x;
         mVitesse = moveSpeed;
     }
 

@@ -160,6 +160,8 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 			fondCot.SetActive(false);
 			backGround.SetActive(true);
 		}
+		if (Input.GetKeyDown(KeyCode.Z) && (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl)))
+			ActionManager.Annuler();
     }
 
 	
@@ -382,6 +384,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 			listeCotation.RemoveAt(0);
 		}
 		listeCotation.Clear();
+		ActionManager.Vider();
 	}
 	private void ajouterCommentaire(Vector3 pos)
 	{
@@ -420,7 +423,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 		c.indexColor = indexColor;
 		c.ModifierColor();
 		// size is in hundredths of a world unit: 250 gives a 2.5 unit line and a 250 wide panel.
-		c.resize(pos, (int)size, 1, size / 100, orientation);
+		c.resize(pos, Mathf.RoundToInt(size), 1, size / 100, orientation);
 		c.panelCot.sizeDelta = new Vector2(size, 9);
 		c.panelCot.transform.rotation = Quaternion.Euler(orientation);
 		listeCotation.Add(c);

@@ -8,10 +8,14 @@ public class CameraNavigationTests
 	MouseOrbit orbite;
 	outilManager om;
 
-	public CameraNavigationTests()
+	public CameraNavigationTests() => Scene(0, 0);
+
+	// the plan scene with the camera turned to the angles (x, y), the orbit script and the wireframe camera
+	void Scene(float x, float y)
 	{
 		Engine.Reset();
 		Plan.Build();
+		Plan.Vue(x, y);
 		om = Plan.om;
 		cam = Plan.cam;
 		cam.orthographic = false;
@@ -81,6 +85,17 @@ public class CameraNavigationTests
 		orbite.AutoRotate();
 		Engine.Frame(0.5f);
 		Assert.Equal(5, cam.transform.eulerAngles.y, 3);
+	}
+
+	[Fact]
+	public void TheFirstDragTurnsTheViewByTheDragAlone()
+	{
+		Scene(15, 30);
+		var avant = cam.transform.forward;
+		Input.SetMouseButton(1, true);
+		Input.SetAxis("Mouse X", 0.5f);
+		Engine.Frame(0.1f);
+		Assert.Equal(6, Vector3.Angle(avant, cam.transform.forward), 3);
 	}
 
 	// In plan mode a right click under 0.25 s opens the context menu (buttons usable only in an axis view); longer ones orbit.

@@ -166,6 +166,42 @@ public class PlanTests
 		Assert.False(c.myCotation.activeSelf || c.visible);
 	}
 
+	// Ctrl+Z undoes the last add, then the last delete; after nettoyer there is nothing left to undo
+	[Fact]
+	public void CtrlZUndoesAddAndDeleteAndNothingAfterNettoyer()
+	{
+		om.activerOutils(0);
+		om.OnPointerDown(Plan.Ev(400, 300));
+		om.OnDrag(Plan.Ev(500, 300));
+		om.OnPointerDown(Plan.Ev(400, 200));
+		om.OnDrag(Plan.Ev(500, 200));
+		var c = om.listeCotation[0];
+		var d = om.listeCotation[1];
+		Plan.Clic(c.myCotation.GetComponent<StructCotation>().BoutonSuppr);
+		Input.SetKey(KeyCode.LeftControl, true);
+		Input.SetKey(KeyCode.Z, true);
+		Engine.Frame();
+		Assert.True(c.myCotation.activeSelf && d.myCotation.activeSelf);
+		Input.SetKey(KeyCode.Z, false);
+		Engine.Frame();
+		Input.SetKey(KeyCode.Z, true);
+		Engine.Frame();
+		Assert.False(d.myCotation.activeSelf);
+		Assert.True(c.myCotation.activeSelf);
+
+		om.nettoyer();
+		om.ajouterCotation(Vector3.zero, Vector3.zero, 1, 231);
+		var e = om.listeCotation[0];
+		Plan.Clic(e.myCotation.GetComponent<StructCotation>().BoutonSuppr);
+		om.nettoyer();
+		Input.SetKey(KeyCode.Z, false);
+		Engine.Frame();
+		Input.SetKey(KeyCode.Z, true);
+		Engine.Frame();
+		Assert.Empty(om.listeCotation);
+		Assert.False(e.myCotation.activeSelf);
+	}
+
 	// Shown only within angleVisible of the view; forcing hides all; Selectionner alternates.
 	[Fact]
 	public void VisibilityByViewAngle()
@@ -201,8 +237,8 @@ public class PlanTests
 		Assert.Equal("Lointain", c.inputTexte.text);
 		Assert.Equal(Color.blue, c.inputTexte.textComponent.color);
 		Assert.True(Vector3.right == c.RectTexte.forward);
-		om.ajouterCotation(new Vector3(0, 1, 0), Vector3.zero, 1, 250);
-		Assert.Equal("250 cm", om.listeCotation[0].valeurText.text);
+		om.ajouterCotation(new Vector3(0, 1, 0), Vector3.zero, 1, 230.6666f);
+		Assert.Equal("231 cm", om.listeCotation[0].valeurText.text);
 
 		var t = new GameObject("Truss");
 		t.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 2.3f);
