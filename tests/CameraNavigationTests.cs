@@ -171,7 +171,7 @@ public class CameraNavigationTests
 		fenetre.transform.position = cam.ScreenToWorldPoint(new Vector3(300, 200, cam.nearClipPlane + 5));
 		drag.OnBeginDrag(Plan.Ev(310, 205));
 		drag.OnDrag(Plan.Ev(410, 255));
-		Assert.True(((Vector2)cam.WorldToScreenPoint(fenetre.transform.position) - new Vector2(400, 250)).magnitude < 0.01f);
+		Assert.True(((Vector3)(Vector2)cam.WorldToScreenPoint(fenetre.transform.position) - new Vector3(400, 250)).magnitude < 0.01f);
 	}
 
 	[Fact]

@@ -88,7 +88,7 @@ public class MediaTests : IDisposable
 		var y = new[] { sols, p.transform.Find("Murs") }.Select(t => t.localPosition.y).OrderBy(v => v);
 		Assert.Equal(new[] { -140f, -80f }, y);
 		Assert.Equal(-9f, sols.localPosition.x);
-		Assert.Equal("Sols", sols.GetComponentInChildren<Text>().text);
+		Assert.Equal("Sols", sols.gameObject.GetComponentInChildren<Text>().text);
 		Assert.Equal("75:blanc.png(80.0, -10.0)", Grille(p));
 		Assert.False(p.scroll.gameObject.activeSelf);
 
@@ -133,7 +133,7 @@ public class MediaTests : IDisposable
 		UI("T", d.prefabFichier).AddComponent<Text>();
 
 		p.importerTexture();
-		var lignes = d.contenu.Cast<Transform>().ToDictionary(t => t.GetComponentInChildren<Text>().text, t => t.gameObject);
+		var lignes = d.contenu.Cast<Transform>().ToDictionary(t => t.gameObject.GetComponentInChildren<Text>().text, t => t.gameObject);
 		Assert.Equal(new[] { "[..]", "film.mp4", "neuf.png" }, lignes.Keys);
 		Clic(lignes["neuf.png"]);
 		Frames(2);

@@ -68,7 +68,7 @@ public class PartsTests
 		Assert.True(l.coll.size == new Vector3(0.3f, 0.19f, 0.2f));
 		Assert.Equal(0.3, l.proj.diametreSortie, 5);
 		Assert.True(l.transform.Find("source").localPosition.z < -0.8f);
-		Assert.True(l.transform.position == new Vector3(1, 2, 3) && l.transform.rotation == Quaternion.Euler(0, 90, 0));
+		Assert.True(l.transform.position == new Vector3(1, 2, 3) && l.transform.eulerAngles == new Vector3(0, 90, 0));
 		Assert.Equal(new[] { Color.red, Color.red }, l.selectGizmo.couleurParDefaut);
 		Engine.Frame();
 		Assert.Equal(0, l.gaoTete.transform.childCount + l.gaobras.transform.childCount);

@@ -96,7 +96,7 @@ public class PlanTests
 		Plan.cam.orthographic = true;
 		om.OnPointerDown(Plan.Ev(500, 300));
 		var c = Assert.Single(om.listeCommentaire);
-		Assert.True(((Vector2)Plan.cam.WorldToScreenPoint(c.myCommentaire.transform.position) - new Vector2(500, 300)).magnitude < 0.01f);
+		Assert.True(((Vector3)(Vector2)Plan.cam.WorldToScreenPoint(c.myCommentaire.transform.position) - new Vector3(500, 300)).magnitude < 0.01f);
 		Assert.True(Vector3.forward == c.RectTexte.forward);
 		c.inputTexte.text = "Face";
 		Plan.Clic(c.colorText);
@@ -142,7 +142,7 @@ public class PlanTests
 				var a = Plan.cam.WorldToScreenPoint(p.position);
 				var b = Plan.cam.WorldToScreenPoint(p.position + p.right * p.sizeDelta.x / 100);
 				Assert.Equal(108, (a - b).magnitude, 1);
-				Assert.True(((Vector2)(a + b) / 2 - new Vector2(500, 300) - g / 2).magnitude < 0.1f);
+				Assert.True(((Vector3)(Vector2)((a + b - (Vector3)g) / 2) - new Vector3(500, 300)).magnitude < 0.1f);
 				om.VerifierSiVisible();
 				Assert.True(p.gameObject.activeSelf);
 			}

@@ -80,8 +80,10 @@ public class SceneWindowTests
 
 	static string Lignes(TreeViewManager t)
 	{
-		return string.Join("|", t.Tree.DataSource.Select(x => new string('-', x.Depth) + x.Node.Item.Name));
+		return string.Join("|", t.Tree.DataSource.Select(x => new string('-', Profondeur(x.Node)) + x.Node.Item.Name));
 	}
+
+	static int Profondeur(TreeNode<TreeViewItem> n) => n.Parent == null ? 0 : 1 + Profondeur(n.Parent);
 
 	string Sel()
 	{
@@ -245,7 +247,7 @@ public class SceneWindowTests
 		var go = new GameObject(nom, typeof(RectTransform));
 		go.SetActive(false); // champs posés avant OnEnable
 		go.transform.SetParent(parent, false);
-		go.AddComponent<Image>().color = Color.gray;
+		go.AddComponent<Image>().color = new Color(0.5f, 0.5f, 0.5f);
 		return go.AddComponent<T>();
 	}
 
@@ -260,7 +262,7 @@ public class SceneWindowTests
 		d.OnDrop(Ev(ligne.gameObject, d.gameObject, new Vector2(20, 20)));
 		ligne.OnEndDrag(Ev(ligne.gameObject, d.gameObject, new Vector2(20, 20)));
 		Engine.Frame();
-		Assert.Equal(Color.gray, d.containerImage.color);
+		Assert.Equal(new Color(0.5f, 0.5f, 0.5f), d.containerImage.color);
 		Assert.Single(Object.FindObjectsOfType<DragWindow>());
 	}
 

@@ -67,14 +67,6 @@ namespace UnityEngine
             inFrame = false;
         }
 
-        // Runs frames until Application.Quit() or maxFrames; returns the number of frames run.
-        public static int Run(int maxFrames, float dt = 1 / 60f)
-        {
-            int n = 0;
-            for (; n < maxFrames && !Application.quitRequested; n++) Frame(dt);
-            return n;
-        }
-
         // Destroys every object and puts Time, Input, Screen and Application back to their start values.
         public static void Reset()
         {

@@ -39,8 +39,7 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData : AbstractEventData
     {
-        protected readonly EventSystem m_EventSystem;
-        public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class PointerEventData : BaseEventData
@@ -52,8 +51,6 @@ namespace UnityEngine.EventSystems
         public Vector2 delta { get; set; }
         public GameObject pointerEnter;
         public GameObject pointerDrag { get; set; }
-        public GameObject pointerPress { get; set; }
-        public int clickCount { get; set; }
         // Unity derives it from the press raycast; here the host sets it.
         public Camera pressEventCamera { get; set; }
     }

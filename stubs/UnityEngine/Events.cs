@@ -14,29 +14,24 @@ namespace UnityEngine.Events
     {
         readonly List<Delegate> calls = new List<Delegate>();
         protected void Add(Delegate call) => calls.Add(call);
-        protected void Remove(Delegate call) => calls.RemoveAll(c => c.Equals(call));
         protected Delegate[] Calls => calls.ToArray();
-        public void RemoveAllListeners() => calls.Clear();
     }
 
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => Add(call);
-        public void RemoveListener(UnityAction call) => Remove(call);
         public void Invoke() { foreach (UnityAction c in Calls) c(); }
     }
 
     public abstract class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Remove(call);
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> c in Calls) c(arg0); }
     }
 
     public abstract class UnityEvent<T0, T1> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1> call) => Add(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
         public void Invoke(T0 arg0, T1 arg1) { foreach (UnityAction<T0, T1> c in Calls) c(arg0, arg1); }
     }
 }

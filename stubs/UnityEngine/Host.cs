@@ -29,14 +29,6 @@ namespace UnityEngine
         static readonly HashSet<int> mHeld = new HashSet<int>(), mDown = new HashSet<int>(), mUp = new HashSet<int>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly string[] mouseAxes = { "Mouse X", "Mouse Y", "Mouse ScrollWheel" };
-        static readonly Dictionary<KeyCode, string> names = new Dictionary<KeyCode, string>
-        {
-            { KeyCode.UpArrow, "up" }, { KeyCode.DownArrow, "down" }, { KeyCode.RightArrow, "right" }, { KeyCode.LeftArrow, "left" },
-            { KeyCode.RightShift, "right shift" }, { KeyCode.LeftShift, "left shift" }, { KeyCode.RightControl, "right ctrl" },
-            { KeyCode.LeftControl, "left ctrl" }, { KeyCode.RightAlt, "right alt" }, { KeyCode.LeftAlt, "left alt" },
-            { KeyCode.Plus, "+" }, { KeyCode.Minus, "-" }, { KeyCode.KeypadPeriod, "[.]" }, { KeyCode.KeypadDivide, "[/]" },
-            { KeyCode.KeypadMultiply, "[*]" }, { KeyCode.KeypadMinus, "[-]" }, { KeyCode.KeypadPlus, "[+]" }, { KeyCode.KeypadEnter, "enter" },
-        };
 
         public static Vector3 mousePosition { get; set; }
         public static bool GetKey(KeyCode key) => held.Contains(key);
@@ -65,36 +57,27 @@ namespace UnityEngine
         }
         internal static void Reset() { EndFrame(); held.Clear(); mHeld.Clear(); axes.Clear(); mousePosition = Vector3.zero; }
 
-        // Unity's key names: "a", "1", "escape", "up", "left shift", "[+]"...
+        // Unity's name of a letter key: "k" (the only key the scripts ask for by name).
         static KeyCode Key(string name)
         {
             foreach (KeyCode k in Enum.GetValues(typeof(KeyCode)))
-            {
-                var s = k.ToString();
-                if ((names.TryGetValue(k, out var n) ? n : s.StartsWith("Alpha") ? s.Substring(5) : s.StartsWith("Keypad") ? "[" + s.Substring(6) + "]" : s.ToLowerInvariant()) == name)
+                if (k.ToString().Length == 1 && k.ToString().ToLowerInvariant() == name)
                     return k;
-            }
             throw new ArgumentException("Input Key named: " + name + " is unknown");
         }
     }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Plus = 43, Minus = 45,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127,
-        Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
-        KeypadPeriod = 266, KeypadDivide = 267, KeypadMultiply = 268, KeypadMinus = 269, KeypadPlus = 270, KeypadEnter = 271,
+        None = 0, Escape = 27, Plus = 43, Minus = 45, K = 107,
+        KeypadMinus = 269, KeypadPlus = 270,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
+        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306,
     }
 
     public class Application
     {
         public static string dataPath { get; set; }
-        public static string persistentDataPath { get; set; }
         public static RuntimePlatform platform { get; set; }
         public static string version { get; set; }
         public static int targetFrameRate { get; set; }
@@ -105,7 +88,6 @@ namespace UnityEngine
         internal static void Reset()
         {
             dataPath = Path.Combine(Environment.CurrentDirectory, "Data");
-            persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d");
             platform = RuntimePlatform.LinuxPlayer;
             version = "1.0";
             targetFrameRate = -1;

@@ -92,7 +92,7 @@ namespace UnityEngine
         // Copies the hierarchy and creates the components, without running any of them yet.
         static GameObject Dup(GameObject s, Dictionary<Object, Object> map)
         {
-            var d = new GameObject(s._name, s.tr is RectTransform) { act = s.act, tag = s.tag, layer = s.layer };
+            var d = new GameObject(s._name, s.tr is RectTransform) { act = s.act, tag = s.tag };
             map[s] = d; map[s.tr] = d.tr;
             d.tr.CopyPose(s.tr);
             foreach (var c in s.comps)
@@ -161,12 +161,9 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.tr;
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string tag) => go.tag == tag;
         public T GetComponent<T>() => go.GetComponent<T>();
         public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public void SendMessage(string methodName) => go.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
     }
@@ -190,16 +187,10 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) => StartCo(methodName, false, null);
         public Coroutine StartCoroutine(string methodName, object value) => StartCo(methodName, true, value);
         Coroutine StartCo(string n, bool has, object v) => Engine.Send(this, n, has, v, true) is IEnumerator e ? Engine.Start(this, e, n) : null;
-        public void StopCoroutine(Coroutine routine) => Engine.Stop(routine);
-        public void StopCoroutine(string methodName) => Engine.Stop(this, methodName);
-        public void StopAllCoroutines() => Engine.Stop(this, null);
 
-        public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.invokes.Add(new Engine.Timer { m = this, n = methodName, t = Time.t + time, r = repeatRate });
         public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.m == this);
-        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.m == this && i.n == methodName);
-        public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.m == this && i.n == methodName);
 
         public static void print(object message) => Debug.Log(message);
     }
@@ -228,7 +219,6 @@ namespace UnityEngine
 
         public Transform transform => tr;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public bool CompareTag(string tag) => this.tag == tag;
         public bool activeSelf => act;
         public bool activeInHierarchy => act && (tr.p is null || tr.p.go.activeInHierarchy);
@@ -244,12 +234,6 @@ namespace UnityEngine
         }
         public T GetComponentInChildren<T>() => Tree(false).SelectMany(g => g.comps.OfType<T>()).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.comps.OfType<T>()).ToArray();
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t.p)
-                if (t.go.activeInHierarchy && t.go.GetComponent<T>() is T c) return c;
-            return default(T);
-        }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
@@ -298,6 +282,5 @@ namespace UnityEngine
             return null;
         }
         public static GameObject[] FindGameObjectsWithTag(string tag) => all.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
-        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
     }
 }

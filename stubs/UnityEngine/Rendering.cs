@@ -26,7 +26,6 @@ namespace UnityEngine
         }
         public float fieldOfView { get; set; } = 60;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5;
         public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0.02f);
@@ -91,29 +90,13 @@ namespace UnityEngine
             width = w; height = h; px = new byte[w * h * 4];
             if (!hasAlpha) for (int i = 3; i < px.Length; i += 4) px[i] = 255;
         }
-        static int Wrap(int v, int n) => ((v % n) + n) % n;
         static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255);
 
-        public Color GetPixel(int x, int y)
-        {
-            int i = (Wrap(y, height) * width + Wrap(x, width)) * 4;
-            return new Color(px[i] / 255f, px[i + 1] / 255f, px[i + 2] / 255f, px[i + 3] / 255f);
-        }
         public void SetPixel(int x, int y, Color c)
         {
             if (x < 0 || y < 0 || x >= width || y >= height) return;
             int i = (y * width + x) * 4;
             px[i] = B(c.r); px[i + 1] = B(c.g); px[i + 2] = B(c.b); px[i + 3] = hasAlpha ? B(c.a) : (byte)255;
-        }
-        public Color[] GetPixels()
-        {
-            var r = new Color[width * height];
-            for (int k = 0; k < r.Length; k++) r[k] = GetPixel(k % width, k / width);
-            return r;
-        }
-        public void SetPixels(Color[] colors)
-        {
-            for (int k = 0; k < colors.Length; k++) SetPixel(k % width, k / width, colors[k]);
         }
         // Copies from RenderTexture.active, or from the screen (Camera.main's background colour)
         public void ReadPixels(Rect source, int destX, int destY)
@@ -213,14 +196,13 @@ namespace UnityEngine
     }
 
     /// <summary>OBSOLETE/REMOVED: MovieTexture was deprecated in Unity 2017.x and removed in 2018.2+ (use UnityEngine.Video.VideoPlayer); in current Unity this no longer compiles.</summary>
-    [Obsolete("MovieTexture has been removed. Use VideoPlayer instead. (error in Unity 2018.2+; warning-level here so the probe compiles)")]
+    [Obsolete("MovieTexture has been removed. Use VideoPlayer instead. (error in Unity 2018.2+)")]
     public sealed class MovieTexture : Texture
     {
         internal MovieTexture() { }
         public bool isPlaying { get; private set; }
         public bool loop { get; set; }
         public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 
     public sealed class Material : Object
@@ -247,7 +229,6 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get => new Vector2(ST.z, ST.w); set => props[Shader.PropertyToID("_MainTex_ST")] = new Vector4(ST.x, ST.y, value.x, value.y); }
         public Vector2 mainTextureScale { get => new Vector2(ST.x, ST.y); set => props[Shader.PropertyToID("_MainTex_ST")] = new Vector4(value.x, value.y, ST.z, ST.w); }
 
-        public bool HasProperty(string name) => props.ContainsKey(Shader.PropertyToID(name));
         public void CopyPropertiesFromMaterial(Material mat) { foreach (var kv in mat.props) props[kv.Key] = kv.Value; }
         public void SetTexture(int nameID, Texture value) => props[nameID] = value;
         public void SetTexture(string name, Texture value) => SetTexture(Shader.PropertyToID(name), value);
@@ -255,8 +236,6 @@ namespace UnityEngine
         public Texture GetTexture(string name) => GetTexture(Shader.PropertyToID(name));
         public void SetColor(string name, Color value) => props[Shader.PropertyToID(name)] = value;
         public Color GetColor(string name) => props.TryGetValue(Shader.PropertyToID(name), out var v) && v is Color c ? c : new Color(0, 0, 0, 0);
-        public void SetFloat(string name, float value) => props[Shader.PropertyToID(name)] = value;
-        public float GetFloat(string name) => props.TryGetValue(Shader.PropertyToID(name), out var v) && v is float f ? f : 0;
 
         protected internal override Object CloneObject()
         {
@@ -284,8 +263,7 @@ namespace UnityEngine
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, name = "" };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { name = "" };
     }
 
     // Arrays are copied in and out, as in Unity; none is changed in place
@@ -374,7 +352,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] slots = { Material.Default };
-        public bool enabled { get; set; } = true;
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public Material sharedMaterial
@@ -403,10 +380,7 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public class Collider : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public class Collider : Component { }
 
     public class BoxCollider : Collider
     {
@@ -419,8 +393,6 @@ namespace UnityEngine
     public sealed class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public sealed class RectTransformUtility
@@ -470,8 +442,6 @@ namespace UnityEngine
         public string url { get; }
         public bool isDone => true;
         public string error { get; }
-        public byte[] bytes => data;
-        public string text => new StreamReader(new MemoryStream(data), Encoding.UTF8).ReadToEnd();
         string baseName => Path.GetFileNameWithoutExtension(file ?? url);
         public Texture2D texture
         {

@@ -29,23 +29,15 @@ namespace UnityEngine
         public Quaternion rotation { get => p ? p.rotation * lr : lr; set => lr = p ? Quaternion.Inverse(p.rotation) * value : value; }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => p ? Vector3.Scale(p.lossyScale, ls) : ls;
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = FromTo(Vector3.up, value); }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = FromTo(Vector3.right, value); }
+        public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 up => rotation * Vector3.up;
+        public Vector3 right => rotation * Vector3.right;
         public Matrix4x4 localToWorldMatrix => p ? p.localToWorldMatrix * Matrix4x4.TRS(LP, lr, ls) : Matrix4x4.TRS(LP, lr, ls);
         public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
-
-        static Quaternion FromTo(Vector3 a, Vector3 b)
-        {
-            var axis = Vector3.Cross(a, b);
-            if (axis.sqrMagnitude < 1e-12f) axis = Vector3.Cross(a, Mathf.Abs(a.x) < 0.9f ? Vector3.right : Vector3.up);
-            return Quaternion.AngleAxis(Vector3.Angle(a, b), axis);
-        }
 
         public Vector3 TransformPoint(Vector3 position) => localToWorldMatrix.MultiplyPoint3x4(position);
         public Vector3 InverseTransformPoint(Vector3 position) => worldToLocalMatrix.MultiplyPoint3x4(position);
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
 
         public void Translate(Vector3 translation) => Translate(translation, Space.Self);
         public void Translate(Vector3 translation, Space relativeTo) => position += relativeTo == Space.World ? translation : TransformDirection(translation);
@@ -59,14 +51,8 @@ namespace UnityEngine
             position = point + q * (position - point);
             rotation = q * rotation;
         }
-        public void LookAt(Vector3 worldPosition)
-        {
-            var d = worldPosition - position;
-            if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, Vector3.up);
-        }
 
-        public Transform parent { get => p; set => SetParent(value); }
-        public Transform root => p ? p.root : this;
+        public Transform parent => p;
         public int childCount => kids.Count;
         public Transform GetChild(int index) => kids[index];
         public void SetParent(Transform p) => SetParent(p, true);
@@ -86,14 +72,12 @@ namespace UnityEngine
             }
             Engine.Sync(go);
         }
-        public int GetSiblingIndex() => p ? p.kids.IndexOf(this) : GameObject.all.Where(g => g.tr.p is null).Select(g => g.tr).ToList().IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (!p) return;
             p.kids.Remove(this);
             p.kids.Insert(Math.Max(0, Math.Min(index, p.kids.Count)), this);
         }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         // Child by name, or by a "a/b" path below this one (inactive children too).

@@ -11,9 +11,6 @@ namespace UnityEngine.UI
     {
         Color m_Color = Color.white;
         public virtual Color color { get => m_Color; set => m_Color = value; }
-        public bool raycastTarget { get; set; } = true;
-        // UI objects are made with `new GameObject(name, typeof(RectTransform))`.
-        public RectTransform rectTransform => transform as RectTransform;
     }
 
     public abstract class MaskableGraphic : Graphic { }
@@ -26,7 +23,6 @@ namespace UnityEngine.UI
     public class RawImage : MaskableGraphic
     {
         public Texture texture { get; set; }
-        public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
     }
 
     public class Text : MaskableGraphic
@@ -74,9 +70,7 @@ namespace UnityEngine.UI
     public class InputField : Selectable, ISelectHandler, IDeselectHandler
     {
         public class OnChangeEvent : UnityEvent<string> { }
-        public class SubmitEvent : UnityEvent<string> { }
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public Text textComponent { get; set; }
         string m_Text = "";
         bool m_Focused;
@@ -90,11 +84,9 @@ namespace UnityEngine.UI
                 if (m_Text == value) return;
                 m_Text = value;
                 if (textComponent != null) textComponent.text = value;
-                TextChanged();
                 onValueChanged.Invoke(value);
             }
         }
-        internal virtual void TextChanged() { }
 
         public bool isFocused => m_Focused;
 
@@ -107,12 +99,7 @@ namespace UnityEngine.UI
             m_Focused = true;
         }
 
-        public void DeactivateInputField()
-        {
-            if (!m_Focused) return;
-            m_Focused = false;
-            onEndEdit.Invoke(m_Text);
-        }
+        public void DeactivateInputField() => m_Focused = false;
 
         public virtual void OnSelect(BaseEventData eventData) => ActivateInputField();
         public virtual void OnDeselect(BaseEventData eventData) => DeactivateInputField();
@@ -122,17 +109,13 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        float m_Min, m_Max = 1f, m_Value;
-        bool m_Whole;
-        public float minValue { get => m_Min; set { m_Min = value; Set(m_Value); } }
+        float m_Max = 1f, m_Value;
         public float maxValue { get => m_Max; set { m_Max = value; Set(m_Value); } }
-        public bool wholeNumbers { get => m_Whole; set { m_Whole = value; Set(m_Value); } }
         public virtual float value { get => m_Value; set => Set(value); }
 
         void Set(float input)
         {
-            float v = Mathf.Clamp(input, m_Min, m_Max);
-            if (m_Whole) v = Mathf.Round(v);
+            float v = Mathf.Clamp(input, 0, m_Max);
             if (m_Value == v) return;
             m_Value = v;
             onValueChanged.Invoke(v);
@@ -143,13 +126,12 @@ namespace UnityEngine.UI
     {
         public class ScrollEvent : UnityEvent<float> { }
         public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-        float m_Value, m_Size = 0.2f;
+        float m_Value;
         public float value
         {
             get => m_Value;
             set { value = Mathf.Clamp01(value); if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); }
         }
-        public float size { get => m_Size; set => m_Size = Mathf.Clamp01(value); }
     }
 
     public class Dropdown : Selectable
