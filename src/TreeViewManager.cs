@@ -344,8 +344,6 @@ public class TreeViewManager : MonoBehaviour
 			GroupeManager grp = g.GetComponent<GroupeManager>();
 			if (grp)
 				groupes.Remove(grp);
-			foreach (GroupeManager autre in FindObjectsOfType<GroupeManager>())
-				autre.listeFils.Remove(g.GetComponent<GizmoSelect>()); // l'objet quitte son groupe
 			Destroy(g);
 		}
 	}
