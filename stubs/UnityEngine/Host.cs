@@ -69,7 +69,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Escape = 27, Plus = 43, Minus = 45, K = 107,
+        None = 0, Escape = 27, Plus = 43, Minus = 45, K = 107, Z = 122,
         KeypadMinus = 269, KeypadPlus = 270,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
         RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306,

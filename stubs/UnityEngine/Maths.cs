@@ -141,7 +141,6 @@ namespace UnityEngine
             AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
-        public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         // inverse of Euler (Y·X·Z), each angle in [0,360) as Unity reports them
         public Vector3 eulerAngles
         {
@@ -248,7 +247,6 @@ namespace UnityEngine
         public const float PI = 3.14159274F;
         public const float Deg2Rad = 0.0174532924F;
         public const float Rad2Deg = 57.29578F;
-        public static readonly float Epsilon = float.Epsilon;
         public static float Abs(float f) => Math.Abs(f);
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
