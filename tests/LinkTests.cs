@@ -125,7 +125,6 @@ public class LinkTests : IDisposable
 		Assert.Equal(new[] { "PAR 1:1", "PAR 2:5" }, GameObject.FindGameObjectsWithTag("LIGHT").Select(g => g.name + ":" + g.GetComponent<Projecteur>().adresseDmxDepart));
 		Envoyer(new byte[] { 5, 0, 0 }, "<Patch3D Version=\"1.0\"/>");
 		Attendre(() => { Engine.Frame(0.1f); return client.managerPatch.listeProjecteur.Count == 0; });
-		Engine.Frame(0.1f);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("LIGHT"));
 		Assert.Equal("", client.managerPatch.fichierName);
 		Assert.Equal(0, peer.Available);
