@@ -508,8 +508,9 @@ public class WindowManager : MonoBehaviour
             else {
                 int tailleGrp = treeViewLight.Tree.SelectedNode.Nodes.Count;
                 // multiSelection is forced on so AjouterListe adds each child instead of clearing
-                // the list, then restored afterwards. selCurrent and projCurrent end up on the
-                // last child, which feeds the info panel.
+                // the list, then restored afterwards. A child already listed stays listed.
+                // selCurrent and projCurrent end up on the last child, which feeds the info panel.
+                bool multi = treeViewLight.multiSelection;
                 treeViewLight.multiSelection = true;
                 GlobalManager.mGizmo.multiSelect = true;
                 for (int i = 0; i < tailleGrp; i++)
@@ -517,16 +518,18 @@ public class WindowManager : MonoBehaviour
                     GameObject gTemp = treeViewLight.Tree.SelectedNode.Nodes[i].Item.Target;
                     selCurrent = gTemp.GetComponent<GizmoSelect>();
                     projCurrent = gTemp.GetComponent<Projecteur>();
-                    AjouterListe(selCurrent);
-                    AjouterListe(projCurrent);
+                    if (!listSelCurrent.Contains(selCurrent))
+                        AjouterListe(selCurrent);
+                    if (!listProjCurrent.Contains(projCurrent))
+                        AjouterListe(projCurrent);
                     SelectionnerGroupelight();
 
                 }
 
                 TestMultiParametre();
                 treeViewLight.updateInfosLight(selCurrent, projCurrent, bFaisceauIdem, bShadowIdem, bSelectionIdem, bAdresseIdem, bAngleIdem, bIntensiteIdem, bPanAmplitudeIdem, bTiltAmplitudeIdem, bPanVitesseIdem, bTiltVitesseIdem);
-                treeViewLight.multiSelection = false;
-                GlobalManager.mGizmo.multiSelect = false;
+                treeViewLight.multiSelection = multi;
+                GlobalManager.mGizmo.multiSelect = multi;
 			}
 
         }

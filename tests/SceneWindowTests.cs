@@ -230,6 +230,13 @@ public class SceneWindowTests
 		Assert.Equal("Spot 2/Spot 2/Spot 1,Spot 2", Sel());
 		Ctrl(false);
 		wm.DeSelectionner();
+		Ctrl(true); // un fils déjà listé le reste, et Ctrl vaut encore après la ligne de profil
+		Clic(tl, "Spot 1"); Clic(tl, "PC (Spot)");
+		Assert.Equal("Spot 1,Spot 2/Spot 1,Spot 2/Spot 1,Spot 2", Sel());
+		Clic(tl, "Spot 2");
+		Assert.Equal("Spot 1/Spot 1/Spot 1,Spot 2", Sel());
+		Ctrl(false);
+		wm.DeSelectionner();
 		wm.afficherFenetre(true);
 		wm.Supprimer(chaise.targetUI); wm.Supprimer(banc.targetUI);
 		Engine.Frame();
