@@ -35,7 +35,7 @@ public class WindowManager : MonoBehaviour
 
 	/// <summary>
 	/// True while a selection made in the 3D view is being mirrored to the tree. AfficherInfosObjet
-	/// reads it and clears it.
+	/// reads it and clears it; AfficherInfosLight clears it.
 	/// </summary>
 	public bool mSelect3D = false;
 	public bool ObjectsVisible = true;  // Savoir dans quel mode on est Objet ou Light
@@ -533,6 +533,7 @@ public class WindowManager : MonoBehaviour
 			}
 
         }
+		mSelect3D = false;
 	}
 
 	//============= Affichage infos de l'objet ou du groupe ============
