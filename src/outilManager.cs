@@ -268,6 +268,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 					{
 						angleRotation.x = 0;
 						angleRotation.y = 180;
+						return -1;
 					}
 					else
 					{
