@@ -713,9 +713,9 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 				Vector3 posiCteDecalage = getDecalage(sizeOfthetrussAutoVecZ, posCenterofGizmoandTrussAuto, isHorizontalvect);
 
 				ajouterCotation(posiCteDecalage, angleRotation, 0, Mathf.Abs(sizeOfthetrussAutoVecZ * 100));
-				// activerOutils toggles, so with several trusses selected the dimension tool
-				// switches on and off in turn.
-				activerOutils(0);
+				// activerOutils toggles, so it is called only while the dimension tool is off.
+				if (outilCurrent != TypeOutil._Cotation)
+					activerOutils(0);
 			}
 			else
 			{
