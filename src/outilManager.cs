@@ -374,7 +374,9 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 	{
 		while (listeCommentaire.Count > 0)
 		{
+			locker.listeInput.Remove(listeCommentaire[0].inputTexte);
 			DestroyImmediate(listeCommentaire[0].myCommentaire);
+			DestroyImmediate(listeCommentaire[0]);
 			listeCommentaire.RemoveAt(0);
 		}
 		listeCommentaire.Clear();
@@ -382,6 +384,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 		while (listeCotation.Count > 0)
 		{
 			DestroyImmediate(listeCotation[0].myCotation);
+			DestroyImmediate(listeCotation[0]);
 			listeCotation.RemoveAt(0);
 		}
 		listeCotation.Clear();
