@@ -171,8 +171,10 @@ public class MouseOrbit : MonoBehaviour
             if (Camera.main.orthographic)
 			{
 				// In orthographic mode the wheel grows or shrinks the view size at a quarter of
-				// scrollSpeed; the wire camera and zoomOrtho are kept equal to it.
+				// scrollSpeed, within zoomMin and zoomMax; the wire camera and zoomOrtho are kept
+				// equal to it.
 				float f = (-Input.GetAxis("Mouse ScrollWheel") * scrollSpeed)*0.25f;
+				f = ZoomLimit(Camera.main.orthographicSize + f, zoomMin, zoomMax) - Camera.main.orthographicSize;
 				camManager.zoomOrtho += f;
 				Camera.main.orthographicSize +=f;
 				cameraForFilaire.orthographicSize +=f;
