@@ -717,7 +717,7 @@ public class SocketClient : MonoBehaviour {
                         byte[] destmp = decrypter(bufferStr);
 
                         string str = Encoding.Default.GetString(destmp);
-                        ModifierPatchV2(indexPacket, str);
+                        ModifierPatchV2WithIndex(indexPacket, str);
                     }
                 }
             }
@@ -768,8 +768,6 @@ public class SocketClient : MonoBehaviour {
             tabStr[index] = chaine;
             concatener();
         }
-        
-        profileXml += chaine;
 
         if (profileXml.Contains("<Patch3D Version=\"1.0\"/>"))
         {
@@ -786,7 +784,7 @@ public class SocketClient : MonoBehaviour {
             return;
         }
 
-       if (profileXml.Contains("</Patch3D>"))
+       if (profileXml.Contains("</Patch3D>") && !tabStr.Contains(string.Empty))
        {
             verifierIndex();
             managerPatch.fichierName = profileXml;

@@ -119,7 +119,8 @@ public class LinkTests : IDisposable
 		Assert.Equal(0, client.bufferTotal[1]);
 
 		// A patch builds one LIGHT projector per fixture and sends DMX_ON; the empty patch removes them, without DMX_ON
-		Envoyer(new byte[] { 5, 0, 0 }, "<Patch3D Version=\"1.0\"><Fixture Name=\"PAR 1\" Address=\"1\"/><Fixture Name=\"PAR 2\" Address=\"5\"/></Patch3D>");
+		Envoyer(new byte[] { 5, 0, 0 }, "<Patch3D Version=\"1.0\"><Fixture Name=\"PAR 1\" Address=\"1\"/>");
+		Envoyer(new byte[] { 5, 0, 1 }, "<Fixture Name=\"PAR 2\" Address=\"5\"/></Patch3D>");
 		Assert.Equal(new byte[] { 7 }, Recevoir());
 		Attendre(() => { Engine.Frame(0.1f); return client.managerPatch.listeProjecteur.Count == 2; });
 		Assert.Equal(new[] { "PAR 1:1", "PAR 2:5" }, GameObject.FindGameObjectsWithTag("LIGHT").Select(g => g.name + ":" + g.GetComponent<Projecteur>().adresseDmxDepart));
