@@ -290,7 +290,7 @@ public class MultibeamLyre : MonoBehaviour
         {
             // The light texture goes into the second material slot, which the spot model must
             // have.
-            spot.GetComponent<Renderer>().materials[1].SetTexture(0, texForLight);
+            spot.GetComponent<Renderer>().materials[1].SetTexture("_MainTex", texForLight);
             for (int i = 1; i < nbColonne; ++i)
             {
                 GameObject newfoc = Instantiate(spot);

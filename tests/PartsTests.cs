@@ -81,13 +81,14 @@ public class PartsTests
 	public void LedBarSpacesItsLampsWithOneTextureSliceEach()
 	{
 		var l = Lyre(MultibeamLyre.TypeProj._Barre);
+		l.texForLight = new Texture2D(4, 1);
 		l.Init(4, 1, (int)MultibeamLyre.SizeSpot._Petit);
 
 		for (int i = 0; i < 4; i++)
 		{
 			Assert.Equal((i - 1.5) * 1.23 * 0.06, l.listeSpot[i].transform.localPosition.x, 5);
 			Material m = l.listeSpot[i].GetComponent<Renderer>().materials[1];
-			Assert.True(m.mainTextureOffset == new Vector2(i * 0.25f, 0) && m.mainTextureScale == new Vector2(0.25f, 1));
+			Assert.True(m.mainTextureOffset == new Vector2(i * 0.25f, 0) && m.mainTextureScale == new Vector2(0.25f, 1) && m.mainTexture == l.texForLight);
 		}
 		Assert.Equal(4 * 6, Sommets(l.gaoTete));
 		Assert.Equal(4 * 3, Sommets(l.gaobras));
