@@ -339,7 +339,7 @@ public class MultibeamLyre : MonoBehaviour
 
         fusionner(gaobras, filtersBras);
         MeshRenderer mr = gaobras.AddComponent<MeshRenderer>();
-        mr.materials = new Material[1];
+        mr.materials = new Material[] { new Material(mat) };
         mr.materials[0].shader = mat.shader;
         mr.materials[0].CopyPropertiesFromMaterial(mat);
 
@@ -354,11 +354,11 @@ public class MultibeamLyre : MonoBehaviour
         }
         fusionner(gaoTete, filters);
         mr = gaoTete.AddComponent<MeshRenderer>();
-        mr.materials = new Material[1];
+        mr.materials = new Material[] { new Material(mat) };
         mr.materials[0].shader = mat.shader;
         mr.materials[0].CopyPropertiesFromMaterial(mat);
         // The head renderer ends up with the shared material mat, not the copy made just before.
-        mr.materials[0] = mat;
+        mr.sharedMaterial = mat;
         mr.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
         mr.receiveShadows = false;
         if (Quad)
@@ -410,7 +410,7 @@ public class MultibeamLyre : MonoBehaviour
 
         fusionner(gaobras, filtersBras);
         MeshRenderer mr = gaobras.AddComponent<MeshRenderer>();
-        mr.materials[0] = new Material(mat);
+        mr.material = new Material(mat);
         mr.materials[0].shader = mat.shader;
         mr.materials[0].CopyPropertiesFromMaterial(mat);
 
@@ -436,7 +436,7 @@ public class MultibeamLyre : MonoBehaviour
         fusionner(gaoTete, filters);
 
         MeshRenderer mr = gaoTete.AddComponent<MeshRenderer>();
-        mr.materials[0] = new Material(mat);
+        mr.material = new Material(mat);
         mr.materials[0].shader = mat.shader;
         mr.materials[0].CopyPropertiesFromMaterial(mat);
         mr.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
@@ -452,7 +452,7 @@ public class MultibeamLyre : MonoBehaviour
         }
         fusionner(gaoLentille, filters);
         MeshRenderer mr = gaoLentille.AddComponent<MeshRenderer>();
-        mr.materials = new Material[1];
+        mr.materials = new Material[] { new Material(mat) };
         mr.materials[0].CopyPropertiesFromMaterial(mat);
     }
 

@@ -60,6 +60,7 @@ public class PartsTests
 		var l = Lyre(MultibeamLyre.TypeProj._Matrix);
 		l.transform.position = new Vector3(1, 2, 3);
 		l.transform.rotation = Quaternion.Euler(0, 90, 0);
+		l.mat.name = "metal";
 		l.Init(3, 2, (int)MultibeamLyre.SizeSpot._Grand);
 
 		Assert.Equal(6, l.listeSpot.Count);
@@ -70,6 +71,7 @@ public class PartsTests
 		Assert.True(l.transform.Find("source").localPosition.z < -0.8f);
 		Assert.True(l.transform.position == new Vector3(1, 2, 3) && l.transform.eulerAngles == new Vector3(0, 90, 0));
 		Assert.Equal(new[] { Color.red, Color.red }, l.selectGizmo.couleurParDefaut);
+		Assert.All(l.selectGizmo.matParDefaut, m => Assert.Equal("metal (Instance)", m.name));
 		Engine.Frame();
 		Assert.Equal(0, l.gaoTete.transform.childCount + l.gaobras.transform.childCount);
 
