@@ -102,6 +102,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
 
     public void OuvrirWindow()
     {
+		StopCoroutine ("fermerWindowTexture");
 		StartCoroutine ("ouvrirWindowTexture");
 		boutonFermer.SetActive (true);
 		boutonOuvrir.SetActive (false);
@@ -109,6 +110,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
     }
 	public void FermerWindow()
 	{
+		StopCoroutine ("ouvrirWindowTexture");
 		StartCoroutine ("fermerWindowTexture");
 		boutonOuvrir.SetActive (true);
 		boutonFermer.SetActive (false);

@@ -111,6 +111,11 @@ public class MediaTests : IDisposable
 		Frames(10);
 		Assert.Equal(new Vector2(-185, -50), p.rectWindow.anchoredPosition);
 		Assert.True(p.boutonOuvrir.activeSelf && !p.boutonFermer.activeSelf);
+		p.OuvrirWindow();
+		Frames(1);
+		p.FermerWindow();
+		Frames(10);
+		Assert.Equal(new Vector2(-185, -50), p.rectWindow.anchoredPosition);
 	}
 
 	[Fact]

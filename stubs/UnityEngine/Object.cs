@@ -185,6 +185,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.Start(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => StartCo(methodName, false, null);
         public Coroutine StartCoroutine(string methodName, object value) => StartCo(methodName, true, value);
+        public void StopCoroutine(string methodName) => Engine.Stop(this, methodName);
         Coroutine StartCo(string n, bool has, object v) => Engine.Send(this, n, has, v, true) is IEnumerator e ? Engine.Start(this, e, n) : null;
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
