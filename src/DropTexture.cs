@@ -65,10 +65,9 @@ public class DropTexture : MonoBehaviour, IDropHandler, IPointerEnterHandler, IP
             if (matinfos != null)
             {
                 matinfos.modifierTex(dropTexture);
-                // Video is detected from the texture name's extension. The comparison is
-                // case-sensitive and includes the dot, so a name with no extension is never
-                // treated as video.
-                bool isVid = isVideo(Path.GetExtension(dropTexture.name));
+                // Video is detected from the texture name's extension, in any case. The comparison
+                // includes the dot, so a name with no extension is never treated as video.
+                bool isVid = isVideo(Path.GetExtension(dropTexture.name).ToLowerInvariant());
                 matinfos.SetVideo(isVid);
             }
             if (mat != null)

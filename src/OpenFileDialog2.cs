@@ -44,7 +44,7 @@ public class OpenFileDialog2 : MonoBehaviour
 			if (!d.Name.StartsWith("."))
 				ajouterLigne(d.Name, d.FullName, true, i++);
 		foreach (FileInfo f in dir.GetFiles().OrderBy(f => f.Name))
-			if (extensions.Contains(f.Extension))
+			if (extensions.Contains(f.Extension.ToLowerInvariant()))
 				ajouterLigne(f.Name, f.FullName, false, i++);
 		contenu.sizeDelta = new Vector2(contenu.sizeDelta.x, i * hauteurLigne);
 	}

@@ -161,7 +161,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
         int i = 0;
         foreach (FileInfo fichier in directoryInfo.GetFiles())
         {
-            string extension = Path.GetExtension(fichier.ToString());
+            string extension = Path.GetExtension(fichier.ToString()).ToLowerInvariant();
 
             if (!extension.Equals(".jpg") && !extension.Equals(".png"))
             {
@@ -313,7 +313,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
     {
         foreach (FileInfo fichier in directoryInfo.GetFiles())
         {
-            string extension = Path.GetExtension(fichier.ToString());
+            string extension = Path.GetExtension(fichier.ToString()).ToLowerInvariant();
             // Ogg files are skipped because they are handled as video rather than loaded as
             // images.
             if (extension.Equals(".ogg") || extension.Equals(".ogv"))

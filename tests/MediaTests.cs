@@ -127,6 +127,7 @@ public class MediaTests : IDisposable
 		File.Copy(Textures + "blanc.png", choix + "/neuf.png");
 		File.WriteAllText(choix + "/lisez.txt", "");
 		File.WriteAllText(choix + "/film.mp4", "");
+		File.Copy(Textures + "blanc.png", choix + "/GROS.PNG");
 		var fenetre = UI("Dialogue");
 		fenetre.SetActive(false);
 		var d = p.gaoOpenFileDialog = fenetre.AddComponent<OpenFileDialog2>();
@@ -139,7 +140,7 @@ public class MediaTests : IDisposable
 
 		p.importerTexture();
 		var lignes = d.contenu.Cast<Transform>().ToDictionary(t => t.gameObject.GetComponentInChildren<Text>().text, t => t.gameObject);
-		Assert.Equal(new[] { "[..]", "film.mp4", "neuf.png" }, lignes.Keys);
+		Assert.Equal(new[] { "[..]", "film.mp4", "GROS.PNG", "neuf.png" }, lignes.Keys);
 		Clic(lignes["neuf.png"]);
 		Frames(2);
 		Assert.False(fenetre.activeSelf);
@@ -162,9 +163,12 @@ public class MediaTests : IDisposable
 	public void VideosBecomeItemsAndPlayOnSurfacesAndObjects()
 	{
 		File.WriteAllText(Textures + "Sols/clip.ogg", "");
+		File.WriteAllText(Textures + "Sols/FILM.MP4", "");
+		File.Copy(Textures + "blanc.png", Textures + "Sols/PHOTO.JPG");
 		var p = Panneau();
 		Clic(p.transform.Find("Sols").gameObject);
 		Frames(1);
+		Assert.Equal(4, p.gaoParent.transform.childCount);
 		var item = p.gaoParent.transform.Cast<Transform>().Single(t => t.GetComponent<RawImage>().texture.name == "clip.ogg");
 		Assert.Equal(Path.GetFullPath(Textures + "Sols/clip.ogg"), item.GetComponent<videoTools>().ump.Path);
 		item.GetComponent<Tooltip>().OnPointerEnter(null);
@@ -275,7 +279,7 @@ public class MediaTests : IDisposable
 	public void OnlyVideoExtensionsMarkTheDropAsVideo()
 	{
 		var d = Depot(out _);
-		foreach (var nom in new[] { "a.3gp", "a.avi", "a.flv", "a.swf", "a.m4v", "a.mkv", "a.ogg", "a.mov", "a.qt", "a.webm", "a.wmv", "/m/a.mp4", "a.png", "a.jpg", "mp4", "a.ogv" })
+		foreach (var nom in new[] { "a.3gp", "a.avi", "a.flv", "a.swf", "a.m4v", "a.mkv", "a.ogg", "a.mov", "a.qt", "a.webm", "a.wmv", "/m/a.mp4", "a.MP4", "a.png", "a.jpg", "mp4", "a.ogv" })
 		{
 			d.OnDrop(Glisse(nom));
 			Assert.Equal(nom.Contains(".") && nom != "a.png" && nom != "a.jpg" && nom != "a.ogv", d.matinfos.iconeVideo.activeSelf);
