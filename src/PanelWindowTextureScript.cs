@@ -221,6 +221,8 @@ public class PanelWindowTextureScript : MonoBehaviour {
         // default set just above.
         string methode = "PlayPlusTard" + indice.ToString();
         StartCoroutine(methode, ump);
+        foreach (UniversalMediaPlayer u in parentForVideo.GetComponents<UniversalMediaPlayer>())
+            if (u != ump && u.RenderingObjects[0] == ump.RenderingObjects[0]) Destroy(u);
 
     }
     IEnumerator PlayPlusTard0(UniversalMediaPlayer ump)
@@ -295,6 +297,8 @@ public class PanelWindowTextureScript : MonoBehaviour {
         ump.RenderingObjects = new GameObject[1];
         ump.RenderingObjects[0] = g;
         ump.Play();
+        foreach (UniversalMediaPlayer u in parentForVideo.GetComponents<UniversalMediaPlayer>())
+            if (u != ump && u.RenderingObjects[0] == g) Destroy(u);
 
         MeshRenderer mr = g.GetComponent<MeshRenderer>();
         if (mr != null)
@@ -408,6 +412,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
         for (int i = 0; i < gaoParent.transform.childCount; i++)
         {
 
+            Destroy(gaoParent.transform.GetChild(i).GetComponent<videoTools>().ump);
             Destroy(gaoParent.transform.GetChild(i).gameObject);
 
         }

@@ -169,6 +169,9 @@ public class MediaTests : IDisposable
 		Clic(p.transform.Find("Sols").gameObject);
 		Frames(1);
 		Assert.Equal(4, p.gaoParent.transform.childCount);
+		Clic(p.transform.Find("Sols").gameObject);
+		Frames(1);
+		Assert.Equal(2, Lecteurs());
 		var item = p.gaoParent.transform.Cast<Transform>().Single(t => t.GetComponent<RawImage>().texture.name == "clip.ogg");
 		Assert.Equal(Path.GetFullPath(Textures + "Sols/clip.ogg"), item.GetComponent<videoTools>().ump.Path);
 		item.GetComponent<Tooltip>().OnPointerEnter(null);
@@ -193,7 +196,13 @@ public class MediaTests : IDisposable
 		p.chargerVideo(objet, video, 2);
 		Assert.Equal("clip.ogg", rendu.material.mainTexture.name);
 		Assert.Equal("Unlit/Texture", rendu.sharedMaterial.shader.name);
+		p.chargerVideo(0, video);
+		p.chargerVideo(objet, video, 2);
+		Frames(1);
+		Assert.Equal(9, Lecteurs());
 	}
+
+	static int Lecteurs() => UnityEngine.Object.FindObjectsOfType<UniversalMediaPlayer>().Length;
 
 	[Fact]
 	public void GridKeepsTwoColumnsWithVideosOddCountsAndAnAddedImage()
