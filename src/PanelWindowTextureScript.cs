@@ -451,12 +451,12 @@ public class PanelWindowTextureScript : MonoBehaviour {
         vt.init();
 
         float deltaDecalX = 5f;
-        // Items are laid out two per row: an even slot (counting the decal offset) starts a new
-        // row at x = 80, an odd slot goes at x = 5 and grows the content height by 75. With decal
-        // = 1 the first item lands at x = 5.
-        if ((indice + decal) % 2 == 0) // on passe a la ligne
+        // Items are laid out two per row: an even slot starts a new row at x = 80, an odd slot goes
+        // at x = 5. The content height grows by 75 on an odd slot counting the decal offset, so with
+        // decal = 1, once a half-filled last row has been counted, it grows when a row starts.
+        if (indice % 2 == 0) // on passe a la ligne
             deltaDecalX = 80f;
-        else
+        if ((indice + decal) % 2 == 1)
         {
             sizeY += 75f;
             gaoParent.GetComponent<RectTransform>().sizeDelta = new Vector2(200, sizeY + 20);

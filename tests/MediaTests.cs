@@ -226,6 +226,11 @@ public class MediaTests : IDisposable
 		p.chargerTexture(Textures + "blanc.png");
 		Assert.Equal(new Vector2(80, -160), ((RectTransform)p.gaoParent.transform.GetChild(4)).anchoredPosition);
 		Assert.Equal(225f, p.sizeY);
+		p.ajouterMovie(null, Textures + "Mix/d.mp4");
+		Clic(p.transform.Find("Mix").gameObject);
+		Frames(1);
+		Assert.Equal(new Vector2(5, -85), ((RectTransform)p.gaoParent.transform.GetChild(3)).anchoredPosition);
+		Assert.Equal(150f, p.sizeY);
 	}
 
 	// the floor's panel as the scene wires it: material, preview, info panel, surface numbers
