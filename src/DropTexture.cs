@@ -52,7 +52,8 @@ public class DropTexture : MonoBehaviour, IDropHandler, IPointerEnterHandler, IP
     public void OnDrop(PointerEventData data)
     {
         // Reset first so the highlight is cleared even when the drop is rejected below.
-        containerImage.color = normalColor;
+        if (containerImage != null)
+            containerImage.color = normalColor;
 
         if (receivingImage == null)
             return;

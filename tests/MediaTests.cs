@@ -287,6 +287,10 @@ public class MediaTests : IDisposable
 		Assert.False(salle.chiffres[0].activeSelf);
 		Assert.True(salle.chiffres[1].activeSelf);
 		Assert.True(ConfigManager.sceneModifiee);
+		d.containerImage = null;
+		var f = Glisse("dalle.png");
+		d.OnDrop(f);
+		Assert.Same(f.pointerDrag.GetComponent<RawImage>().texture, d.mat.mainTexture);
 	}
 
 	[Fact]
