@@ -594,16 +594,16 @@ public class PanelWindowTextureScript : MonoBehaviour {
         }
        
         WWW www = new WWW("file://" + chemin);
-        if (www.error != null)
-        {
-            Debug.LogWarning(" erreur chargement : " + www.error + " Chemin  :" + chemin);
-        }
         
         string nom = Path.GetFileName(chemin);
         while (!www.isDone)
         {
             yield return new WaitForSeconds(0.3f);
 
+        }
+        if (www.error != null)
+        {
+            Debug.LogWarning(" erreur chargement : " + www.error + " Chemin  :" + chemin);
         }
         yield return www;
         ajouterListe(www.texture,nom);
