@@ -50,6 +50,7 @@ public class FFMpeg : MonoBehaviour
     void OnFfmpegExited(object sender, EventArgs e)
     {
         destroyImage();
+        ((Process)sender).Dispose();
     }
 
     public void destroyImage()

@@ -28,6 +28,7 @@ public class Importmedia2 : MonoBehaviour
 		if (videoStreamer.error != null)
 		{
 			Debug.Log(" j'ai une errrrrrrreur" + videoStreamer.error);
+			yield break;
 		}
 		movieTexture = videoStreamer.movie;
 

@@ -112,6 +112,7 @@ public class captureEcran : MonoBehaviour {
         RenderTexture.active = null;
         Destroy(rt);
         byte[] bytes = screenShot.EncodeToPNG();
+        Destroy(screenShot);
 
         string ajoutChemin = "";
         if (Application.platform == RuntimePlatform.OSXPlayer)
@@ -172,6 +173,7 @@ public class captureEcran : MonoBehaviour {
         RenderTexture.active = null;
         Destroy(rt);
         byte[] bytes = screenShot.EncodeToPNG();
+        Destroy(screenShot);
         string ajoutChemin = "";
         if (Application.platform == RuntimePlatform.OSXPlayer)
         {
