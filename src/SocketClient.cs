@@ -86,18 +86,18 @@ public class SocketClient : MonoBehaviour {
             return;
         } 
 
-        string[] test = Environment.GetCommandLineArgs();
+        string[] args = Environment.GetCommandLineArgs();
 
-        if (test.Length >1)
+        if (args.Length >1)
         {
 
-            if (test[1] == "127.0.0.1")
+            if (args[1] == "127.0.0.1")
             {
             
                 ModeLocal = true;
-                if (test.Length >2)
+                if (args.Length >2)
                 {
-                    langueViaSoft = int.Parse(test[2]);
+                    langueViaSoft = int.Parse(args[2]);
                     langManager.ChangeLangue(langManager.getType(langueViaSoft));
                 }
             }
@@ -105,10 +105,10 @@ public class SocketClient : MonoBehaviour {
             {
             
                 ModeLocal = false;
-                AdresseIPLogiciel = test[1];
-                if (test.Length > 2)
+                AdresseIPLogiciel = args[1];
+                if (args.Length > 2)
                 {
-                    langueViaSoft = int.Parse(test[2]);
+                    langueViaSoft = int.Parse(args[2]);
                     langManager.ChangeLangue(langManager.getType(langueViaSoft));
                 }
                 
@@ -246,10 +246,10 @@ public class SocketClient : MonoBehaviour {
 
             if(sendClosed)
             {
-                IPEndPoint iep2 = new IPEndPoint(adress, 8021);
+                IPEndPoint iep = new IPEndPoint(adress, 8021);
 
-                byte[] mes2 = System.Text.Encoding.UTF8.GetBytes("CLOSE");
-                client.Send(mes2, 5, iep2);
+                byte[] mes = System.Text.Encoding.UTF8.GetBytes("CLOSE");
+                client.Send(mes, 5, iep);
             }
           
            
@@ -277,12 +277,12 @@ public class SocketClient : MonoBehaviour {
 
         if (sendClosed && serveurOk && adress!=null &&  adress.ToString().Length>0)
         {
-            IPEndPoint iep2 = new IPEndPoint(adress,8021);
+            IPEndPoint iep = new IPEndPoint(adress,8021);
 
-            byte[] mes2 = new byte[1];
-            mes2[0] = MSG_TYPE_CLOSE;
+            byte[] mes = new byte[1];
+            mes[0] = MSG_TYPE_CLOSE;
             
-            client.Send(mes2, 1, iep2);
+            client.Send(mes, 1, iep);
         }
 
         readSocket = false;
@@ -687,10 +687,10 @@ public class SocketClient : MonoBehaviour {
                         {
                             continue;
                         }
-                        byte[] test = new byte[512];
+                        byte[] dmxCrypte = new byte[512];
 
-                        Buffer.BlockCopy(buffer, 2, test, 0, 512);
-                        byte[] decrypt = decrypter(test);
+                        Buffer.BlockCopy(buffer, 2, dmxCrypte, 0, 512);
+                        byte[] decrypt = decrypter(dmxCrypte);
 
                         int realindex = (int)buffer[1] * 512;
                         if(realindex==0 ||limited >0)
@@ -902,17 +902,17 @@ public class SocketClient : MonoBehaviour {
     }
 
 
-    public byte[] decrypter(byte[] result)
+    public byte[] decrypter(byte[] data)
     {
-        int lenght = result.Length;
-        byte[] rsl = new byte[lenght ];
+        int lenght = data.Length;
+        byte[] result = new byte[lenght ];
 
         for (int i = 0; i < lenght; i++)
         {
-            rsl[i] = (byte)(((result[i] + (256 - 32))) % 256);
+            result[i] = (byte)(((data[i] + (256 - 32))) % 256);
 
         }
-        return rsl;
+        return result;
     }
     
 }
