@@ -683,7 +683,7 @@ public class SocketClient : MonoBehaviour {
 
                     if (buffer[0]==MSG_TYPE_SEND_DMX)
                     {
-                        if (buffer.Length < 514 || bufferTotal == null || (int)buffer[1] * 512 + 512 > bufferTotal.Length)
+                        if (buffer.Length < 514 || bufferTotal == null || buffer[1] * 512 + 512 > bufferTotal.Length)
                         {
                             continue;
                         }
@@ -711,7 +711,7 @@ public class SocketClient : MonoBehaviour {
 
                         Buffer.BlockCopy(buffer, 3, bufferStr, 0, buffer.Length - 3);
 
-                        indexPacket  = (int)buffer[2] | (int)buffer[1] << 8;
+                        indexPacket  = buffer[2] | buffer[1] << 8;
 
                         nbpacket++;
                         byte[] destmp = decrypter(bufferStr);
