@@ -643,14 +643,14 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
     {
 		// Menu Contextuel
 		//Selection une seule truss auto ou groupe du leur niveau // Crée des cotations en fonction des truss
-		bool TrussEmpty = false;
+		bool trussFound = false;
 		for (int i = 0; i < managerObjet.listeObjetSelected.Count; i++)
 		{
 			TrussAuto TA = managerObjet.listeObjetSelected[i].GetComponent<TrussAuto>();
 
 			if (TA!=null)
 			{
-				TrussEmpty = true;
+				trussFound = true;
 				GizmoSelect GZ = TA.gameObject.GetComponent<GizmoSelect>();
 
 				Vector3 CenterofBoxTrussAuto = Vector3.zero;
@@ -726,7 +726,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 			}
 		}
 
-		if(TrussEmpty == false)
+		if(trussFound == false)
         {
 			menuContextuel.SetActive(false);
 			activerOutils(0);
@@ -738,11 +738,11 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 	/// Anchor point for an automatic dimension: half the length along the truss axis for the view,
 	/// plus a 0.5 unit offset out of the truss. The axis facing the camera is set to 0.
 	/// </summary>
-	private Vector3 getDecalage(float size, Vector3 pos, bool sens)
+	private Vector3 getDecalage(float size, Vector3 pos, bool hor)
 	{
 		Vector3 result = new Vector3(size / 2 + pos.x,1.5f, 0);
 
-		if (sens)
+		if (hor)
 		{
 			switch (typeVue)
 			{
