@@ -178,8 +178,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 				Vector3 vectorMouseFin = Camera.main.ScreenToWorldPoint(new Vector3(data.position.x, data.position.y, Camera.main.nearClipPlane + 1f));
 				// Drag vector in world space; getSize turns it into view-plane coordinates and
 				// also sets typeVue and angleRotation for the current view.
-				Vector3 v3 = vectorMouseFin - vectorMouseDebut;
-				Vector2 vsize = getSize(v3);
+				Vector2 vsize = getSize(vectorMouseFin - vectorMouseDebut);
 				// The dominant screen axis picks a horizontal or vertical dimension. For example a
 				// drag of (0.3, 0.1) in view units gives a horizontal line whose integer argument
 				// is 30.
@@ -396,8 +395,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 		c.init(parentCanvas, prefabCommentaire, this);
 		// The computed size is not used; the call still refreshes typeVue and angleRotation from
 		// the camera before positionner reads angleRotation.
-		Vector2 s = Vector3.zero;
-		Vector2 vsize = getSize(s);
+		getSize(Vector3.zero);
 		c.positionner(pos, angleRotation);
 		// Registering the input field lets locker block keyboard shortcuts while text is typed
 		// into the comment.
@@ -670,7 +668,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 
 				// Called for its effect of setting typeVue and angleRotation from the camera; the
 				// returned vector is not used.
-				Vector2 isHorizontalVectorInt = getSize(dirVectorTruss);
+				getSize(dirVectorTruss);
 				bool isHorizontalvect = true;
 
 				// Exact equality on forward only matches trusses aligned precisely with an axis;
