@@ -595,10 +595,10 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
 
 		foreach (Commentaire c in listeCommentaire)
         {
-			// 57.29578 converts radians to degrees. Facing panels give about 0 degrees and are
+			// Mathf.Rad2Deg converts radians to degrees. Facing panels give about 0 degrees and are
 			// shown when within angleVisible; others are hidden. Hidden annotations (visible
 			// false) are never reactivated.
-			float angle = 57.29578f * Mathf.Acos(Mathf.Clamp(Vector3.Dot(c.RectTexte.transform.forward, Camera.main.transform.forward), -1f, 1f));
+			float angle = Mathf.Rad2Deg * Mathf.Acos(Mathf.Clamp(Vector3.Dot(c.RectTexte.transform.forward, Camera.main.transform.forward), -1f, 1f));
 
             if (angle < angleVisible && !forcing)
             {
@@ -617,7 +617,7 @@ public class outilManager : MonoBehaviour, IBeginDragHandler, IDragHandler, IPoi
         }
         foreach(Cotation c in listeCotation)
         {
-			float angle = 57.29578f * Mathf.Acos(Mathf.Clamp(Vector3.Dot(c.panelCot.transform.forward, Camera.main.transform.forward), -1f, 1f));
+			float angle = Mathf.Rad2Deg * Mathf.Acos(Mathf.Clamp(Vector3.Dot(c.panelCot.transform.forward, Camera.main.transform.forward), -1f, 1f));
 
 			if (angle < angleVisible && !forcing)
 			{
