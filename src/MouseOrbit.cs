@@ -71,8 +71,8 @@ public class MouseOrbit : MonoBehaviour
         // True when the camera looks almost straight along a world axis, meaning any forward
         // component at or beyond 0.99 in size.
         float lim = 0.99f;
-        Vector3 mozo = gameObject.transform.forward;
-        if (mozo.x <= -lim || mozo.x >= lim || mozo.y <= -lim || mozo.y >= lim || mozo.z <= -lim || mozo.z >= lim)
+        Vector3 forward = gameObject.transform.forward;
+        if (forward.x <= -lim || forward.x >= lim || forward.y <= -lim || forward.y >= lim || forward.z <= -lim || forward.z >= lim)
         {
             return true;
         }
