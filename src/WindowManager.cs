@@ -122,19 +122,19 @@ public class WindowManager : MonoBehaviour
         {
 			
 			Projecteur projtemp = g.GetComponent<Projecteur>();
-			string s, s2;
+			string typeObjet3D, nomProfile;
 			// A missing profile gives empty type and profile-name strings.
 			if (projtemp.profile == null)
 			{
-				s = string.Empty;
-				s2 = string.Empty;
+				typeObjet3D = string.Empty;
+				nomProfile = string.Empty;
 			}
 			else
 			{
-				s = projtemp.profile.typeObjet3D;
-				s2 = projtemp.profile.nomProfile;
+				typeObjet3D = projtemp.profile.typeObjet3D;
+				nomProfile = projtemp.profile.nomProfile;
 			}
-			return treeViewLight.AddLight2(g.name, s, g, s2);
+			return treeViewLight.AddLight2(g.name, typeObjet3D, g, nomProfile);
 
 		}
     }
