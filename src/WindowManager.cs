@@ -801,11 +801,11 @@ public class WindowManager : MonoBehaviour
 				{
 
 					// Only the first material of the first renderer (couleurParDefaut[0]) is recoloured.
-					foreach (var var in rend.sharedMaterials)
+					foreach (var mat in rend.sharedMaterials)
 					{
 						if(i == 0)
 						{
-							var.color = c; // change color main
+							mat.color = c; // change color main
 						}
 						i++;
 					}
