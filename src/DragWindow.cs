@@ -25,7 +25,7 @@ public class DragWindow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
         if (eventData.button == PointerEventData.InputButton.Left && dragOnSurfaces)
         {
             // copy the apparence of the object being dragged
-            m_DraggingIcon = (GameObject)Instantiate(gameObject);
+            m_DraggingIcon = Instantiate(gameObject);
 
             // put it under the canvas
             m_DraggingIcon.transform.SetParent(canvas.transform, false);
