@@ -20,11 +20,11 @@ public class DragWindowWorld : MonoBehaviour, IBeginDragHandler,IDragHandler, IE
     public void OnBeginDrag(PointerEventData eventData)
     {
 
-        Vector3 posiTion = Camera.main.WorldToScreenPoint(mRectTransform.position);
-        Vector2 t2 = new Vector2(posiTion.x, posiTion.y);
+        Vector3 positionEcran = Camera.main.WorldToScreenPoint(mRectTransform.position);
+        Vector2 positionEcran2D = new Vector2(positionEcran.x, positionEcran.y);
         // Screen offset from pointer to window, so the window doesn't jump to the cursor. Window
         // at (300,200), pointer at (310,205) gives decal (-10,-5).
-        decal = (t2 - eventData.position);
+        decal = (positionEcran2D - eventData.position);
 
 
     }
