@@ -35,8 +35,7 @@ public class DragWindowWorld : MonoBehaviour, IBeginDragHandler,IDragHandler, IE
         {
             // Puts the window 5 units beyond the near clip plane, so it stays in front of the
             // camera.
-            Vector3 t3 = Camera.main.ScreenToWorldPoint(new Vector3(data.position.x + decal.x, data.position.y + decal.y, (Camera.main.nearClipPlane + 5)));
-            mRectTransform.position = t3;
+            mRectTransform.position = Camera.main.ScreenToWorldPoint(new Vector3(data.position.x + decal.x, data.position.y + decal.y, (Camera.main.nearClipPlane + 5)));
         }
         
 
