@@ -381,8 +381,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
         g.transform.localPosition = new Vector3(-9, h, 0);
         nom.text = str;
         Button b = g.GetComponent<Button>();
-        UnityEngine.Events.UnityAction valueChangeCheck = () => { AllerA(g); };
-        b.onClick.AddListener(valueChangeCheck);
+        b.onClick.AddListener(() => { AllerA(g); });
     }
     public void AllerA(GameObject g)
     {
