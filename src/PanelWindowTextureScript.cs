@@ -431,11 +431,11 @@ public class PanelWindowTextureScript : MonoBehaviour {
     public void ajouterMovie(MovieTexture tex, string nameT, int decal = 0, bool add = true)
     {
         
-        GameObject newMaterial = Instantiate(prefabTexture);
-        newMaterial.transform.SetParent(gaoParent.transform, false);
+        GameObject vignette = Instantiate(prefabTexture);
+        vignette.transform.SetParent(gaoParent.transform, false);
 
 
-        Tooltip tool = newMaterial.GetComponent<Tooltip>();
+        Tooltip tool = vignette.GetComponent<Tooltip>();
         tool.dynamique = false;
         tool.texte = Path.GetFileName(nameT);
         UniversalMediaPlayer ump = parentForVideo.AddComponent<UniversalMediaPlayer>();
@@ -443,8 +443,8 @@ public class PanelWindowTextureScript : MonoBehaviour {
         ump.Mute = true;
         ump.Path = absolutePath;
         ump.RenderingObjects = new GameObject[1];
-        ump.RenderingObjects[0] = newMaterial;
-        videoTools vt = newMaterial.GetComponent<videoTools>();
+        ump.RenderingObjects[0] = vignette;
+        videoTools vt = vignette.GetComponent<videoTools>();
         vt.ump = ump;
         vt.nom = absolutePath;
         vt.init();
@@ -464,7 +464,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
         // give y = -85, indice 4 gives y = -160.
         float deltaY = -10f - (indice / 2) * 75f;
         indice++;
-        newMaterial.GetComponent<RectTransform>().anchoredPosition = new Vector2(deltaDecalX, deltaY);
+        vignette.GetComponent<RectTransform>().anchoredPosition = new Vector2(deltaDecalX, deltaY);
 
         // With add false the path is not recorded again, which is how the listing of a folder
         // avoids putting each stored video into the dictionary a second time.
@@ -508,9 +508,9 @@ public class PanelWindowTextureScript : MonoBehaviour {
             tex = listeTexture[listeTexture.Count - 1];
         }
 
-		GameObject newMaterial = Instantiate (prefabTexture);
-		newMaterial.transform.SetParent (gaoParent.transform, false);
-        newMaterial.GetComponent<RawImage>().texture = tex;
+		GameObject vignette = Instantiate (prefabTexture);
+		vignette.transform.SetParent (gaoParent.transform, false);
+        vignette.GetComponent<RawImage>().texture = tex;
 
         float deltaDecalX = 5f;
         if (indice % 2 == 0) // on passe a la ligne
@@ -522,7 +522,7 @@ public class PanelWindowTextureScript : MonoBehaviour {
         }
         float deltaY = -10f - (indice / 2) * 75f;
         indice++;
-        newMaterial.GetComponent<RectTransform>().anchoredPosition = new Vector2(deltaDecalX, deltaY);
+        vignette.GetComponent<RectTransform>().anchoredPosition = new Vector2(deltaDecalX, deltaY);
     }
     public IEnumerator Refresh()
     {
