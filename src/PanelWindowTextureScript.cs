@@ -70,8 +70,8 @@ public class PanelWindowTextureScript : MonoBehaviour {
     public void init()
     {
         ChargementTexture();
-        string projectPath = DossierCourant + ajoutChemin + "/../System/Textures/";
-        DirectoryInfo dir = new DirectoryInfo(projectPath);
+        string repertoireTextures = DossierCourant + ajoutChemin + "/../System/Textures/";
+        DirectoryInfo dir = new DirectoryInfo(repertoireTextures);
         foreach (var item in dir.GetDirectories())
         {
             // directoryInfo is moved to each subfolder in turn so that ChargementTexture reads it;
@@ -145,8 +145,8 @@ public class PanelWindowTextureScript : MonoBehaviour {
     // positions des different dossier dans la fenetre pour l'insecteur
     public void ChargementDossier()
     {
-        string projectPath = DossierCourant +ajoutChemin+ "/../System/Textures/";
-        DirectoryInfo dir = new DirectoryInfo(projectPath);
+        string repertoireTextures = DossierCourant +ajoutChemin+ "/../System/Textures/";
+        DirectoryInfo dir = new DirectoryInfo(repertoireTextures);
         float hauteur = -80f;
         foreach (var item in dir.GetDirectories())
         {
@@ -389,14 +389,14 @@ public class PanelWindowTextureScript : MonoBehaviour {
             lastImageSelect.color = Color.white;
         if (g.name.Equals("Home"))
         {
-            string projectPath = DossierCourant + ajoutChemin+"/../System/Textures/";
-            directoryInfo = new DirectoryInfo(projectPath);
+            string repertoireTextures = DossierCourant + ajoutChemin+"/../System/Textures/";
+            directoryInfo = new DirectoryInfo(repertoireTextures);
             imageSelect = g.GetComponent<Image>();
         }
         else
         {
-            string projectPath = DossierCourant +ajoutChemin+ "/../System/Textures/" + g.name + "/";
-            directoryInfo = new DirectoryInfo(projectPath);
+            string repertoireTextures = DossierCourant +ajoutChemin+ "/../System/Textures/" + g.name + "/";
+            directoryInfo = new DirectoryInfo(repertoireTextures);
             imageSelect = g.GetComponent<Image>();
         }
         imageSelect.color = new Color(0.6f, 0.6f, 0.8f);
