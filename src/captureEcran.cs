@@ -119,10 +119,10 @@ public class captureEcran : MonoBehaviour {
         {
             ajoutChemin = "/..";
         }
-        string tmppath = Application.dataPath + ajoutChemin + "/../Media";
-        if (!Directory.Exists(tmppath))
+        string path = Application.dataPath + ajoutChemin + "/../Media";
+        if (!Directory.Exists(path))
         {
-            System.IO.Directory.CreateDirectory(tmppath);
+            System.IO.Directory.CreateDirectory(path);
         }
         // Names carry the time to the second, so two captures in the same second write the same
         // file.
