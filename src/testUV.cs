@@ -255,14 +255,14 @@ public class testUV : MonoBehaviour {
             {
 
                 float angle = Mathf.PI * 2.0f * i / numVertices;
-                float cos = Mathf.Sin(angle);
-                float sin = Mathf.Cos(angle);
-                u = sin * 0.5f + 0.5f;
-                v = cos * 0.5f + 0.5f;
+                float sin = Mathf.Sin(angle);
+                float cos = Mathf.Cos(angle);
+                u = cos * 0.5f + 0.5f;
+                v = sin * 0.5f + 0.5f;
                
                 uvs[2 * j * numVertices + i] = new Vector2(u, v);
                 nbp += 1;
-                vertices[2*j *numVertices + i] = new Vector3(rayonHaut * sin, rayonHaut * cos , 0);
+                vertices[2*j *numVertices + i] = new Vector3(rayonHaut * cos, rayonHaut * sin , 0);
 
                 colors[2 * j * numVertices + i] = new Color(1, 1, 1, 1);
             }
@@ -271,15 +271,15 @@ public class testUV : MonoBehaviour {
             {
 
                 float angle = Mathf.PI * 2.0f * i / numVertices;
-                float cos = Mathf.Sin(angle );
-                float sin = Mathf.Cos(angle );
-                u = sin * 0.5f + 0.5f;
-                v = cos * 0.5f + 0.5f;
+                float sin = Mathf.Sin(angle );
+                float cos = Mathf.Cos(angle );
+                u = cos * 0.5f + 0.5f;
+                v = sin * 0.5f + 0.5f;
                 nbp += 1;
 
                 uvs[numVertices + 2*j * numVertices + i] = new Vector2(u, v);
 
-                vertices[numVertices + 2*j * numVertices + i] = new Vector3(radius *sin, radius * cos ,  length );
+                vertices[numVertices + 2*j * numVertices + i] = new Vector3(radius *cos, radius * sin ,  length );
                 colors[numVertices + 2*j * numVertices + i] = new Color(1, 1, 1, 1);
 
             }
