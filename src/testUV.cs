@@ -28,8 +28,8 @@ public class testUV : MonoBehaviour {
         mesh.Clear();
 
         float length = 10f;
-        float topRadius = 10f;
-        float bottomRadius = 0.05f;
+        float bottomRadius = 10f;
+        float topRadius = 0.05f;
 
         int nbSides = 10;
         int nbTriangles = 1;
@@ -51,7 +51,7 @@ public class testUV : MonoBehaviour {
         while (vert <= nbSides)
         {
             float rad = (float)vert / nbSides * _2pi;
-            vertices[vert] = new Vector3(Mathf.Cos(rad) * topRadius, 0f, Mathf.Sin(rad) * topRadius);
+            vertices[vert] = new Vector3(Mathf.Cos(rad) * bottomRadius, 0f, Mathf.Sin(rad) * bottomRadius);
             vert++;
         }
 
@@ -60,7 +60,7 @@ public class testUV : MonoBehaviour {
         while (vert <= nbSides * 2 + 1)
         {
             float rad = (float)(vert - nbSides - 1) / nbSides * _2pi;
-            vertices[vert] = new Vector3(Mathf.Cos(rad) * bottomRadius, length, Mathf.Sin(rad) * bottomRadius);
+            vertices[vert] = new Vector3(Mathf.Cos(rad) * topRadius, length, Mathf.Sin(rad) * topRadius);
             vert++;
         }
 
@@ -69,8 +69,8 @@ public class testUV : MonoBehaviour {
         while (vert <= vertices.Length - 4)
         {
             float rad = (float)v / nbSides * _2pi;
-            vertices[vert] = new Vector3(Mathf.Cos(rad) * bottomRadius, length, Mathf.Sin(rad) * bottomRadius);
-            vertices[vert + 1] = new Vector3(Mathf.Cos(rad) * topRadius, 0f, Mathf.Sin(rad) * topRadius);
+            vertices[vert] = new Vector3(Mathf.Cos(rad) * topRadius, length, Mathf.Sin(rad) * topRadius);
+            vertices[vert + 1] = new Vector3(Mathf.Cos(rad) * bottomRadius, 0f, Mathf.Sin(rad) * bottomRadius);
             vert += 2;
             v++;
         }
