@@ -231,12 +231,12 @@ public class testUV : MonoBehaviour {
 
         float radius = length * Mathf.Tan (openingAngle * Mathf.Deg2Rad/ 2) + rayonHaut   ;
         Mesh mesh = new Mesh();
-        int numVertices1 = (numVertices + numVertices) * nbCone;
-        UnityEngine.Debug.Log(" nbCone : "+ nbCone+ "  nbvErtices : "+numVertices1);
+        int totalVertices = (numVertices + numVertices) * nbCone;
+        UnityEngine.Debug.Log(" nbCone : "+ nbCone+ "  nbvErtices : "+totalVertices);
         // cone troncaté 
-        vertices = new Vector3[numVertices1];
-        uvs = new Vector2[numVertices1];
-        Color[] colors = new Color[numVertices1];
+        vertices = new Vector3[totalVertices];
+        uvs = new Vector2[totalVertices];
+        Color[] colors = new Color[totalVertices];
         tris = new int[2 * numVertices * 3*nbCone];
         Angle = openingAngle;
 
