@@ -224,29 +224,29 @@ public class MultibeamLyre : MonoBehaviour
         }
 
         //dimensionner la tete       
-        _posx = -1f * (((float)nbColonne) / 2f) * sizeSpotX;
-        _posy = (((float)nbLigne) / 2f) * sizeSpotY;
+        _posx = -1f * (nbColonne / 2f) * sizeSpotX;
+        _posy = (nbLigne / 2f) * sizeSpotY;
         basTete.transform.localPosition = new Vector3(0f, -_posy, 0f);
         hautTete.transform.localPosition = new Vector3(0f, _posy, 0f);
         gaucheTete.transform.localPosition = new Vector3(-_posx, 0f, 0f);
         droiteTete.transform.localPosition = new Vector3(_posx, 0f, 0f);
-        basTete.transform.localScale = new Vector3((float)nbColonne * spot.transform.localScale.x, 1, 1);
-        hautTete.transform.localScale = new Vector3((float)nbColonne * spot.transform.localScale.x, 1, 1);
-        gaucheTete.transform.localScale = new Vector3(1, (float)nbLigne * spot.transform.localScale.y, 1);
-        droiteTete.transform.localScale = new Vector3(1, (float)nbLigne * spot.transform.localScale.y, 1);
+        basTete.transform.localScale = new Vector3(nbColonne * spot.transform.localScale.x, 1, 1);
+        hautTete.transform.localScale = new Vector3(nbColonne * spot.transform.localScale.x, 1, 1);
+        gaucheTete.transform.localScale = new Vector3(1, nbLigne * spot.transform.localScale.y, 1);
+        droiteTete.transform.localScale = new Vector3(1, nbLigne * spot.transform.localScale.y, 1);
         basGaucheTete.transform.localPosition = new Vector3(-_posx, -_posy, 0f);
         basDroiteTete.transform.localPosition = new Vector3(_posx, -_posy, 0f);
         hautGaucheTete.transform.localPosition = new Vector3(-_posx, _posy, 0f);
         hautDroiteTete.transform.localPosition = new Vector3(_posx, _posy, 0f);
 
         //dimensionner les bras selon le nb de line
-        centreBras.transform.localScale = new Vector3((float)nbColonne * spot.transform.localScale.x, 1f, 1f);
+        centreBras.transform.localScale = new Vector3(nbColonne * spot.transform.localScale.x, 1f, 1f);
         centreBras.transform.localPosition = new Vector3(0f, 0.16f, 0f);
         // Forearm length grows with the rows at 92 % of the head height beyond one unit.
-        float toAdd = (1f + ((float)nbLigne * spot.transform.localScale.y - 1f) * 0.92f);
+        float toAdd = (1f + (nbLigne * spot.transform.localScale.y - 1f) * 0.92f);
         AvantBrasGauche.transform.localScale = new Vector3(1f, toAdd, 1f);
         AvantBrasDroit.transform.localScale = new Vector3(1f, toAdd, 1f);
-        float hauteurCoude = 0.05027f * ((float)(nbLigne - 1)) * spot.transform.localScale.y / 2f + 0.17f;
+        float hauteurCoude = 0.05027f * (nbLigne - 1) * spot.transform.localScale.y / 2f + 0.17f;
         float toAddLeft = 0.017f;
         // The constant offsets for 2 columns and 2 rows are fitted to the arm model and change the
         // layout only for those sizes.
@@ -272,7 +272,7 @@ public class MultibeamLyre : MonoBehaviour
         fusionBras();        
         if (Quad)
         {
-            Quad.transform.localScale = new Vector3(sizeSpotX * (float)nbColonne, sizeSpotY * (float)nbLigne, 1f);
+            Quad.transform.localScale = new Vector3(sizeSpotX * nbColonne, sizeSpotY * nbLigne, 1f);
         }
 
         // The collider only grows, so it assumes the size set on the prefab fits one lamp.
@@ -315,16 +315,16 @@ public class MultibeamLyre : MonoBehaviour
 
         if (centreBras == null)
             Debug.Log(" centre bras est null dans initbarreled");
-        centreBras.transform.localScale = new Vector3(1f + (float)(nbColonne - 1) * 0.8f, 1f, 1f);
-        coudeBrasGauche.transform.localPosition = new Vector3(((float)(nbColonne - 1) / 2f * (scaleX)), 0, 0);
-        coudeBrasDroit.transform.localPosition = new Vector3(-((float)(nbColonne - 1) / 2f * (scaleX)), 0, 0);
+        centreBras.transform.localScale = new Vector3(1f + (nbColonne - 1) * 0.8f, 1f, 1f);
+        coudeBrasGauche.transform.localPosition = new Vector3(((nbColonne - 1) / 2f * (scaleX)), 0, 0);
+        coudeBrasDroit.transform.localPosition = new Vector3(-((nbColonne - 1) / 2f * (scaleX)), 0, 0);
         gaucheTete.transform.localPosition = new Vector3(-pos, 0f, 0f);
         droiteTete.transform.localPosition = new Vector3(pos, 0f, 0f);
 
         float vOffset = 0;
         // Each lamp shows its own slice of the texture: with 4 lamps, offsets 0, 0.25, 0.5, 0.75
         // at scale 0.25.
-        float squareSize = (1.0f / ((float)listeSpot.Count));
+        float squareSize = (1.0f / listeSpot.Count);
         for (int i = 0; i < listeSpot.Count; ++i)
         {
             Material vMat = listeSpot[i].GetComponent<Renderer>().materials[1];
@@ -363,7 +363,7 @@ public class MultibeamLyre : MonoBehaviour
         mr.receiveShadows = false;
         if (Quad)
         {
-            Quad.transform.localScale = new Vector3(scaleX * (float)nbColonne, sizeSpotY * (float)nbLigne, 1f);
+            Quad.transform.localScale = new Vector3(scaleX * nbColonne, sizeSpotY * nbLigne, 1f);
         }
 
         coll.size += new Vector3(scaleX * (nbColonne - 1), sizeSpotY * (nbLigne - 1), 0f);
