@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): only the members the scripts call.
-// Part A - UnityEngine.EventSystems (uGUI event system). The host delivers pointer events by
+// UnityEngine.EventSystems (uGUI event system). The host delivers pointer events by
 // calling the handlers, as Unity's EventSystem does.
 using System.Collections.Generic;
 

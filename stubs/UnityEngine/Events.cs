@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): only the members the scripts call.
-// Part A - UnityEngine.Events.
+// UnityEngine.Events.
 using System;
 using System.Collections.Generic;
 

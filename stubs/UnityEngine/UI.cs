@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): only the members the scripts call.
-// Part A - UnityEngine.UI (uGUI, legacy Text/InputField/Dropdown). Nothing is drawn: the
+// UnityEngine.UI (uGUI, legacy Text/InputField/Dropdown). Nothing is drawn: the
 // controls keep their state and fire their events as Unity's do.
 using System.Collections.Generic;
 using UnityEngine.Events;
