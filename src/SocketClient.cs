@@ -784,9 +784,8 @@ public class SocketClient : MonoBehaviour {
             return;
         }
 
-       if (profileXml.Contains("</Patch3D>") && !tabStr.Contains(string.Empty))
+       if (profileXml.Contains("</Patch3D>") && verifierIndex() == 0)
        {
-            verifierIndex();
             managerPatch.fichierName = profileXml;
             managerPatch.necessiteUpdatePatch = true;
             
@@ -797,7 +796,7 @@ public class SocketClient : MonoBehaviour {
     }
 
 
-    private void verifierIndex()
+    private int verifierIndex()
     {
         int nbIndMan = 0;
         for (int i = 0; i < tabStr.Count; i++)
@@ -807,6 +806,7 @@ public class SocketClient : MonoBehaviour {
                 nbIndMan++;
             }
         }
+        return nbIndMan;
     }
 
     void concatener()
